@@ -70,6 +70,7 @@ namespace WinRecorderStore
 			#endregion カスタマイズファイルの作成
 
 			//共通ファイルの設定
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder);
 			var files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder, "*.*", SearchOption.AllDirectories);
 			// This must run after the customization values are set, since CommonFileFolder is
 			// appended directly to the common data path with no separator of its own.

@@ -893,9 +893,6 @@ namespace WinRecorderStore
                     break;
             }
 
-            // Indexing row 0 throws if LGKFileTable has no rows, so the table must hold at least
-            // one file before any device is added.
-            String DownloadDate = DBDevice.DSApplication.LGKFileTable[0]["StartDate"].ToString();
 
 
             // Stored dates use '.' where DateTime parsing expects ':', so each dot is replaced
@@ -1261,34 +1258,5 @@ namespace WinRecorderStore
 
 
     }
-    #region ===== IEnumerable IMPLEMENTATION AND ITERATOR =====
-    /// <summary>
-    /// Walks a fixed array. Reading Current before the first MoveNext or after it returns false
-    /// throws IndexOutOfRangeException.
-    /// </summary>
-    internal sealed class TTreeViewItemEnum : IEnumerator
-    {
-        private TTreeViewItem[] _collection;
-
-        int index;
-        public TTreeViewItemEnum(TTreeViewItem[] collection)
-        {
-            _collection = collection;
-            index = -1;
-        }
-        public bool MoveNext()
-        {
-            return ++index < _collection.Length;
-        }
-        public void Reset()
-        {
-            index = -1;
-        }
-        public object Current
-        {
-            get { return _collection[index]; }
-        }
-    }
-    #endregion
 
 }

@@ -25,7 +25,7 @@ namespace WinRecorderStore
 	{
 		#region New variables
 
-		private TTranslate Translate = new TTranslate(true);
+		private TTranslate Translate = new TTranslate();
 
 		#endregion
 
@@ -52,9 +52,6 @@ namespace WinRecorderStore
 				ImageLogo.Source = bitmapImage;
 			}
 
-			// --- Load languages 
-			TTranslate.LoadLanguages();
-
 			DBEventLog.Load();
 
 			TTreeViewItem.CanAddNewDevices = true;
@@ -62,6 +59,9 @@ namespace WinRecorderStore
 			TTreeViewItem.StandAloneNode = StandAloneNode;
 			TTreeViewItem.TruckNode = TruckNode;
 			TTreeViewItem.NetworkerNode = NetworkNode;
+
+			// --- Load languages 
+			TTranslate.LoadLanguages();
 
 			// --- Add title to main window 
 
@@ -331,7 +331,7 @@ namespace WinRecorderStore
 			else
 			{
 				// Items of Application type never get a tab of their own.
-				if (((TTreeViewItem)TVMain.SelectedItem).DeviceType != TTreeViewItem.TTreeViewDeviceType.Application)
+				if (((TTreeViewItem)TVMain.SelectedItem).DeviceType != TTreViewItemType.System)
 				{
 					TTreeViewItem tmpItem = (TTreeViewItem)TVMain.SelectedItem;
 					if (tmpItem.TabIndex < 0)

@@ -1,4 +1,3 @@
-using IHaccpChart.WrapperAsyncUsbHid;
 using System;
 using System.Collections.Generic;
 using System.Windows;

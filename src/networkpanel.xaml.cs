@@ -14,8 +14,6 @@ using WinRecorderStore.Database;
 using WinRecorderStore.Database.Devices;
 using System.IO;
 using System.IO.Compression;
-using WinRecorderStore.Devices;
-using WinRecorderStore.utils;
 using Microsoft.Win32;
 
 namespace WinRecorderStore
@@ -117,8 +115,8 @@ namespace WinRecorderStore
             {
                 Item.AlarmsValue = 0;
                 Item.DeviceStatus = 0;
-                Item.Temperature1 = 0.0f;
-                Item.Temperature2 = 0.0f;
+                Item.Temperature1 = 0;
+                Item.Temperature2 = 0;
                 Item.Humidity = 0;
                 Item.DoorOpenState = 0;
                 Item.RecordingState = 0;

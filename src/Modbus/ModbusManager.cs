@@ -626,10 +626,10 @@ namespace WinRecorderStore.Modbus
             while (CommandListToProcess.Count > 0)
             {
                 TModbusCommand Command = CommandListToProcess.Dequeue();
-                CurrentDevice = Command.CRS_NET;
+                CurrentDevice = Command.QUALARA_NET;
 
                 SendBuffer = new List<byte>();
-                SendBuffer.Add(Command.CRS_NET.ModbusAddress);
+                SendBuffer.Add(Command.QUALARA_NET.ModbusAddress);
                 SendBuffer.Add(16);
                 SendBuffer.Add(0);
                 SendBuffer.Add(23);  //<---- COMMAND AREA
