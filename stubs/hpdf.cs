@@ -2,6 +2,7 @@
 // Only the members PDFManager.cs calls; the work is handed on to PDFsharp 6 (MIT).
 // Coordinates are PDF's: origin at the bottom left, y up, in points.
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Fonts;
@@ -69,8 +70,7 @@ namespace hpdf
             Outline.DestinationPage = dst.Page;
             Outline.PageDestinationType = PdfPageDestinationType.Xyz;
             Outline.Left = dst.Left;
-            // PdfOutline measures Top down from the top of the page.
-            Outline.Top = dst.Page.Height.Point - dst.Top;
+            Outline.Top = dst.Top;
             Outline.Zoom = dst.Zoom;
         }
     }
@@ -211,16 +211,14 @@ namespace hpdf
             XGraphicsState saved = Gfx.Save();
             Gfx.TranslateTransform(x, y);
             Gfx.ScaleTransform(1, -1);
-            if (state.Mode == HPdfTextRenderingMode.HPDF_FILL)
+            if (state.Mode != HPdfTextRenderingMode.HPDF_FILL)
             {
-                Gfx.DrawString(text, state.Font, new XSolidBrush(state.Fill), 0, 0, XStringFormats.BaseLineLeft);
+                // XGraphics strokes no text, so the mode, width and stroke colour go into the page
+                // content directly, inside the q and Q that Save and Restore write.
+                XColor c = state.Stroke;
+                Gfx.Internals.ContentStringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0} Tr {1:0.###} w {2:0.###} {3:0.###} {4:0.###} RG\n", (int)state.Mode, state.LineWidth, c.R / 255.0, c.G / 255.0, c.B / 255.0);
             }
-            else
-            {
-                XGraphicsPath glyphs = new XGraphicsPath();
-                glyphs.AddString(text, state.Font.FontFamily, state.Font.Style, state.Font.Size, new XPoint(0, 0), XStringFormats.BaseLineLeft);
-                Gfx.DrawPath(Pen(), new XSolidBrush(state.Fill), glyphs);
-            }
+            Gfx.DrawString(text, state.Font, new XSolidBrush(state.Fill), 0, 0, XStringFormats.BaseLineLeft);
             Gfx.Restore(saved);
         }
 
