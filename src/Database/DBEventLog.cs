@@ -6,7 +6,8 @@ namespace WinRecorderStore.Database
 {
     /// <summary>
     /// The event log: one event a row of the first table, columns ID, Type (byte, EEventlog),
-    /// Date, Source and Description. It is saved in the database folder at each new event.
+    /// Date, Source and Description. It is saved in the database folder at each new event,
+    /// through TFileDatabase as DBDevice is, so backups and restores take it with the devices.
     /// </summary>
     public static class DBEventLog
     {
@@ -14,7 +15,7 @@ namespace WinRecorderStore.Database
 
         private static string FileName
         {
-            get { return MyApplication.DatabasePath + "EventLog.xml"; }
+            get { return MyApplication.DatabasePath + "DBEventLog.dxz"; }
         }
 
         static DBEventLog()
@@ -37,7 +38,11 @@ namespace WinRecorderStore.Database
                 DSEventLog.Clear();
                 if (File.Exists(FileName))
                 {
-                    DSEventLog.ReadXml(FileName);
+                    TFileDatabase File = new TFileDatabase();
+                    File.Load(FileName);
+                    File.XMLDatabase.Position = 0;
+                    DSEventLog.ReadXml(File.XMLDatabase);
+                    File.Close();
                 }
             }
         }
@@ -47,9 +52,11 @@ namespace WinRecorderStore.Database
             lock (DSEventLog)
             {
                 DSEventLog.Tables[0].Rows.Add(null, (byte)Type, DateTime.Now, Source, Description);
-                DSEventLog.WriteXml(FileName);
+                TFileDatabase File = new TFileDatabase();
+                DSEventLog.WriteXml(File.XMLDatabase);
+                File.Save(FileName);
+                File.Close();
             }
-            MyApplication.SharedFile(FileName);
         }
     }
 }

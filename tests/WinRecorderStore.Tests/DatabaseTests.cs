@@ -89,6 +89,14 @@ namespace WinRecorderStore.Tests
             DBDevice.Load();
             Assert.Equal(3, DBDevice.ListDevices[0].Rows.Count);
             Assert.Equal(2, DBDevice.DSApplication.LGKFileTable.Rows.Count);
+
+            // A file's header limits come as parameter records 64 to 69, with no DataPresent set:
+            // they keep their values.
+            TLGKFile LGKFile = new TLGKFile("A.LGK", LGKFileTests.Build());
+            LGKFile.Explode();
+            DBDevice.DSApplication.ImportRecords(ID, LGKFile.Records);
+            Assert.Equal(new short[] { 300, 0, 800, 100, 900, 100 },
+                DBDevice.ListDevices[0].Rows.Where(Row => Row.Type == TTypeRecord.Param).Select(Row => Row.Data0));
         }
 
         [Fact]

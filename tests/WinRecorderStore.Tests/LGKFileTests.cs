@@ -11,7 +11,7 @@ namespace WinRecorderStore.Tests
         // Limits of the header: T1 high 30.0 and low 0.0, T2 high 80.0 and low 10.0, Hr 90.0 and 10.0.
         static readonly short[] Par = { 15, 300, 0, 800, 100, 900, 100 };
 
-        static byte[] Build(params byte[][] Records)
+        internal static byte[] Build(params byte[][] Records)
         {
             List<byte> Body = new List<byte>();
             Body.AddRange(BitConverter.GetBytes((ushort)0x4001));

@@ -142,7 +142,7 @@ namespace WinRecorderStore.Database.Devices
                         Row.Date = Origin.AddMinutes(Record.OffsetDate);
                         Row.Type = Record.Type;
                         Row.IDRecord = Record.IDRecord;
-                        Row.Data0 = Record.DataPresent[0] ? Record.Data[0] : (short)-32768;
+                        Row.Data0 = Record.DataPresent[0] || Record.Type != TTypeRecord.Measure ? Record.Data[0] : (short)-32768;
                         Row.Data1 = Record.DataPresent[1] ? Record.Data[1] : (short)-32768;
                         Row.Data2 = Record.DataPresent[2] ? Record.Data[2] : (short)-32768;
                         Row.Data0Alarm = Record.DataError[0];
