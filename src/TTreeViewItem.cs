@@ -1026,7 +1026,7 @@ namespace WinRecorderStore
                     TnLow = -500;
                     TnHigh = 500;
                     bnLow = 0;
-                    bnHigh = 1;
+                    bnHigh = 3;
                     NewParam = new TListViewParam("P02", 314, "", 24, 1, 6, false, Visibility.Visible); NewItem.ParamsList.Add(NewParam);
                     NewParam = new TListViewParam("P03", 231, "Min", 25, 1, 240, false, Visibility.Visible); NewItem.ParamsList.Add(NewParam);
                     NewParam = new TListViewParam("P04", 232, "[T1] - [T1+T2] - [T1+UR] - [T1+T2+UR]", 26, bnLow, bnHigh, false, Visibility.Visible); NewItem.ParamsList.Add(NewParam);

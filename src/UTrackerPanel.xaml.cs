@@ -159,7 +159,7 @@ namespace WinRecorderStore
                             {
                                 // The backup above was made first, so it still holds this device's
                                 // file.
-                                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Database\\" + Device.IDDevice.ToString() + ".dblk");
+                                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Database\\" + Device.IDDevice.ToString() + ".dxz");
                                 DBDevice.DSApplication.DeviceTable.Rows.Remove(Device.Row);
                                 DBDevice.Save();
 

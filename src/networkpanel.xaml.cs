@@ -394,9 +394,9 @@ namespace WinRecorderStore
                             if (Node != null)
                             {
                                 // The per-device data file is named after the device ID with a
-                                // .dblk extension. It is deleted before the device row is removed,
+                                // .dxz extension. It is deleted before the device row is removed,
                                 // once the backup zip has been written and closed.
-                                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Database\\" + Node.IDDevice.ToString() + ".dblk");
+                                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Database\\" + Node.IDDevice.ToString() + ".dxz");
                                 DBDevice.DSApplication.DeviceTable.Rows.Remove(Node.Row);
                                 DBDevice.Save();
 

@@ -49,7 +49,7 @@ namespace System.IO.Compression
 
         public void AddFile(Compression method, string path, string nameInZip, string comment)
         {
-            using (FileStream source = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream source = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 AddStream(method, nameInZip, source, File.GetLastWriteTime(path), comment);
             }

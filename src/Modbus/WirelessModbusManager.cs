@@ -296,8 +296,8 @@ namespace WinRecorderStore.Modbus
                 Status = 0;
                 Model = "----";
                 FirmwareVersion = "----";
-                if (NextStep != null) // Stop -- Thread while()
-                    NextStep.Close();
+                if (NextStep != null) // Wakes Polling, which sees the port closed and leaves its loop
+                    NextStep.Set();
             }
             else // Porta Fechada
             {
