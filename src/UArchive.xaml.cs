@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 
 namespace WinRecorderStore
@@ -35,6 +36,16 @@ namespace WinRecorderStore
         {
             Item.RefreshDataViews();
             LoadArchive(Item);
+        }
+
+        /// <summary>
+        /// Leaving a date box applies the range: the value reaches Start or Stop first, then the
+        /// views are rebuilt as on Activate.
+        /// </summary>
+        private void Range_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((TextBox)sender).GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            Activate();
         }
     }
 }

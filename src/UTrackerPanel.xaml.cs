@@ -62,8 +62,6 @@ namespace WinRecorderStore
 
         private void TBConnected_Checked(object sender, RoutedEventArgs e)
         {
-            TConfigFile.Setup.WirelessIsConnected = true;
-
             Binding Connected = new Binding();
             // Bound to a translation property so the label follows language changes.
             Connected.Path = new PropertyPath("TXT327");
@@ -71,6 +69,10 @@ namespace WinRecorderStore
             TBConnection.SetBinding(TextBlock.TextProperty, Connected);
 
             ConnectionImage.Source = new BitmapImage(new Uri("/WinRecorderStore;component/Resources/RS232-connect.png", UriKind.Relative));
+
+            // Stored last, as in NetworkPanel: a port that fails to open unchecks the toggle, and
+            // Unchecked then sets the label and icon back.
+            TConfigFile.Setup.WirelessIsConnected = true;
         }
         private void TBConnected_Unchecked(object sender, RoutedEventArgs e)
         {
