@@ -78,6 +78,7 @@ namespace WinRecorderStore
             };
             MessageTime.Tick += new  EventHandler(MessageTime_Tick);
             MessageTime.Start();
+            Closed += (s, a) => MessageTime.Stop();
 
             LGKImage.BeginAnimation(Image.HeightProperty, anime);
             LGKImagePos.BeginAnimation(System.Windows.Media.TranslateTransform.XProperty, anime2);
@@ -95,42 +96,50 @@ namespace WinRecorderStore
 
             DateTime TimeStart = DateTime.Now;
             TTreeViewItem.CanAddNewDevices = false;
-            foreach (string File in FileList)
+            foreach (string File in FileList.ToArray())
             {
-                List<byte> bufferFile = new List<byte>();
-                FileStream f = System.IO.File.Open(File, FileMode.Open, FileAccess.Read);
                 try
                 {
-                    byte[] buffer = new byte[f.Length];
-                    int remaning = (int)f.Length;
-                    int offset = 0;
-                    while (remaning > 0)
+                    List<byte> bufferFile = new List<byte>();
+                    FileStream f = System.IO.File.Open(File, FileMode.Open, FileAccess.Read);
+                    try
                     {
-                        int read = f.Read(buffer, offset, remaning);
-                        if (read == 0)
-                            break;
-                        offset += read;
-                        remaning -= read;
+                        byte[] buffer = new byte[f.Length];
+                        int remaning = (int)f.Length;
+                        int offset = 0;
+                        while (remaning > 0)
+                        {
+                            int read = f.Read(buffer, offset, remaning);
+                            if (read == 0)
+                                break;
+                            offset += read;
+                            remaning -= read;
+                        }
+                        bufferFile.AddRange(buffer);
+                        f.Dispose();
                     }
-                    bufferFile.AddRange(buffer);
-                    f.Dispose();
-                }
-                finally
-                {
-                    if (f != null)
-                        ((IDisposable)f).Dispose();
-                }
+                    finally
+                    {
+                        if (f != null)
+                            ((IDisposable)f).Dispose();
+                    }
 
-                if (bufferFile.Count >= 128)
+                    if (bufferFile.Count >= 128)
+                    {
+                        TLGKFile LF = new TLGKFile(File, bufferFile.ToArray());
+                        LF.Explode();
+                        DBDevice.DSApplication.ImportLGKFile(LF);
+                        bufferFile.Clear();
+                        GC.SuppressFinalize(bufferFile);
+                        bufferFile = null;
+                        LF.Dispose();
+                        LF = null;
+                    }
+                }
+                catch
                 {
-                    TLGKFile LF = new TLGKFile(File, bufferFile.ToArray());
-                    LF.Explode();
-                    DBDevice.DSApplication.ImportLGKFile(LF);
-                    bufferFile.Clear();
-                    GC.SuppressFinalize(bufferFile);
-                    bufferFile = null;
-                    LF.Dispose();
-                    LF = null;
+                    // A file that can't be read or decoded is left on the drive.
+                    FileList.Remove(File);
                 }
             }
             TTreeViewItem.CanAddNewDevices = true;
@@ -163,6 +172,9 @@ namespace WinRecorderStore
 
         static void CloseForm(LGKFileScan LGKWindow)
         {
+            // The user may have closed the window from its title bar during the import.
+            if (!LGKWindow.IsVisible)
+                return;
             LGKWindow.DialogResult = true;
             LGKWindow.Close();
         }

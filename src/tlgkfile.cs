@@ -92,7 +92,8 @@ namespace WinRecorderStore
                             byte Cursore = StreamBuffer[BufferPos];
                             BufferPos += 1;
                             short Value = BitConverter.ToInt16(StreamBuffer, BufferPos);
-                            if (TConfigFile.Setup.IsFahrenheit == true)
+                            // Channel 2 is the humidity, judged by the Hr% limits: only the two temperatures are converted.
+                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore < 2)
                             {
                                 Value = System.Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                             }
@@ -110,7 +111,7 @@ namespace WinRecorderStore
                             byte Cursore = StreamBuffer[BufferPos];
                             BufferPos += 1;
                             short Value = BitConverter.ToInt16(StreamBuffer, BufferPos);
-                            if (TConfigFile.Setup.IsFahrenheit == true)
+                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore < 2)
                             {
                                 Value = System.Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                             }
@@ -211,7 +212,7 @@ namespace WinRecorderStore
 
                 MessageInfo.OnlyText = false; 
                 MessageInfo.Text = Translate.TXT19; 
-                MessageInfo.Maximun = Records.Count - 1; 
+                MessageInfo.Maximun = Records.Count; 
                 for (int i = Records.Count - 1; i >= 0; i--)
                 {
                     MessageInfo.Current = Records.Count - i; 
@@ -241,7 +242,9 @@ namespace WinRecorderStore
             }
 
             catch
-            { 
+            {
+                // A file that can't be read whole reaches the caller, which imports none of it.
+                throw;
             }
         }
         private DateTime GetDataUInt32(byte[] Buffer, ref int Start)
@@ -273,7 +276,8 @@ namespace WinRecorderStore
                 Records.Clear();
             Records = null;
             StreamBuffer = null;
-            HeaderFile.Dispose();
+            if (HeaderFile != null)
+                HeaderFile.Dispose();
             TTranslate.TranslateList.Remove(Translate);
             if (Translate != null)
                 GC.SuppressFinalize(Translate);

@@ -554,8 +554,15 @@ namespace WinRecorderStore.Modbus
         private void ImportFile()
         {
             TLGKFile CurrentFile = new TLGKFile("Modem Wireless", FileBuffer.ToArray());
-            CurrentFile.Explode();
-            Database.Devices.DBDevice.DSApplication.ImportLGKFile(CurrentFile);
+            try
+            {
+                CurrentFile.Explode();
+                Database.Devices.DBDevice.DSApplication.ImportLGKFile(CurrentFile);
+            }
+            catch
+            {
+                // A file that can't be read whole is not imported.
+            }
             CurrentFile.Dispose(); // Limpa memoria para performace.
         }
 

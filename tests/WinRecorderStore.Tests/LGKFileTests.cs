@@ -75,6 +75,10 @@ namespace WinRecorderStore.Tests
             Assert.Equal((2, 5, 42), (File.Records[4].Type, File.Records[4].IDRecord, File.Records[4].Data[0]));
             Assert.Equal(new byte[] { 64, 65, 66, 67, 68, 69 }, File.Records.Skip(5).Select(Record => Record.IDRecord));
             Assert.Equal(Par.Skip(1), File.Records.Skip(5).Select(Record => Record.Data[0]));
+
+            // A file cut inside its last record fails whole, so that none of it is imported.
+            byte[] Cut = Build(Record(1000, 0, 0, 300));
+            Assert.ThrowsAny<Exception>(() => new TLGKFile("B.LGK", Cut.Take(Cut.Length - 1).ToArray()).Explode());
         }
 
         [Fact]
@@ -93,12 +97,14 @@ namespace WinRecorderStore.Tests
         public void ExplodeConvertsToFahrenheit()
         {
             TConfigFile.Setup.IsFahrenheit = true;
-            TLGKFile File = new TLGKFile("A.LGK", Build(Record(1000, 0, 0, 100), Record(1001, 2, 1, 0), Record(1002, 2, 5, 42)));
+            TLGKFile File = new TLGKFile("A.LGK", Build(Record(1000, 0, 0, 100), Record(1000, 0, 2, 500), Record(1001, 2, 1, 0), Record(1002, 2, 5, 42)));
 
             File.Explode();
 
             Assert.Equal(new short[] { 15, 860, 320, 1760, 500, 900, 100 }, File.HeaderFile.Par);
             Assert.Equal(500, File.Records[0].Data[0]);
+            // The third channel is the humidity: it keeps its value and is judged by the Hr limits.
+            Assert.Equal((500, false), (File.Records[0].Data[2], File.Records[0].DataError[2]));
             Assert.Equal(320, File.Records[1].Data[0]);
             Assert.Equal(42, File.Records[2].Data[0]);
         }
