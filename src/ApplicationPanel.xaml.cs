@@ -270,6 +270,10 @@ namespace WinRecorderStore
         private void BTClearDatabase_Click(object sender, RoutedEventArgs e)
         {
             // DPStart supplies the cutoff date both for this confirmation and for ReduceData.
+            if (DPStart.SelectedDate == null)
+            {
+                return;
+            }
             if (MessageBox.Show(string.Format("{0} {1}", Translate.TXT325, DPStart.SelectedDate.Value.ToShortDateString()),
                 "Database", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
@@ -548,8 +552,7 @@ namespace WinRecorderStore
                     break;
             }
 
-            PDFManager.PDFReport(string.Format(string.Format("{0}Report.pdf", SavePath), SavePath, Header, CurrentItem.Start.ToShortDateString(),
-                CurrentItem.Stop.ToShortDateString()), CurrentItem, FilePath, FilePath1, false);
+            PDFManager.PDFReport(string.Format("{0}Report.pdf", SavePath), CurrentItem, FilePath, FilePath1, false);
 
             //---------------------------------
             //Rinomino il report
@@ -574,11 +577,14 @@ namespace WinRecorderStore
 
             //--------------------------------
 
+            // GetTempFileName's own empty file goes too, not only its .png sibling.
             File.Delete(FilePath);
+            File.Delete(Path.ChangeExtension(FilePath, null));
 
             if (FilePath1 != String.Empty)
             {
                 File.Delete(FilePath1);
+                File.Delete(Path.ChangeExtension(FilePath1, null));
             }
 
         }

@@ -122,20 +122,30 @@ namespace WinRecorderStore {
                 }
 
 
-                PDFManager.PDFReport(dlg.FileName, Item, TempFileTemp, TempFileHumidity,true);                
-                // The images are deleted as soon as PDFReport returns, so the report must be fully
-                // built from them by then.
-                System.IO.File.Delete(TempFileTemp);
-                if(TempFileHumidity != string.Empty) System.IO.File.Delete(TempFileHumidity);
-                this.Cursor = Cursors.Arrow;
+                try {
+                    PDFManager.PDFReport(dlg.FileName, Item, TempFileTemp, TempFileHumidity,true);
+                } finally {
+                    // The images, and the empty files GetTempFileName made for them, are deleted as
+                    // soon as PDFReport returns or fails, so the report must be fully built from
+                    // them by then.
+                    System.IO.File.Delete(TempFileTemp);
+                    System.IO.File.Delete(System.IO.Path.ChangeExtension(TempFileTemp, null));
+                    if(TempFileHumidity != string.Empty) {
+                        System.IO.File.Delete(TempFileHumidity);
+                        System.IO.File.Delete(System.IO.Path.ChangeExtension(TempFileHumidity, null));
+                    }
+                    this.Cursor = Cursors.Arrow;
+                }
             }
 
         }
 
         private void DrawCharts(ref IHaccpChart.UIHaccpChart TemperatureChart,ref  IHaccpChart.UIHaccpChart HumidityChart) {
             // UpdateChart gates every redraw. It is set by the toggle buttons and before the PDF
-            // export, and cleared at the end of a full draw.
+            // export, and cleared at the end of a full draw of the on-screen charts. The rows and
+            // splitter of GdChart follow only the on-screen charts, not the detached print ones.
             if(!Item.UpdateChart) return;                             // Non ridisegna
+            bool OnScreen = TemperatureChart == Chart;
             if(Item.DVMeasures == null || Item.DVLimits == null) return;        // Non ci sono misure da disegnare
             if(Item.DVMeasures.Count < 1) return;                                    // Non ci sono misure da disegnare
 
@@ -258,12 +268,12 @@ namespace WinRecorderStore {
                     TemperatureChart.Visibility = Visibility.Hidden;
                     // A zero-pixel row lets the humidity chart take the whole height. The else
                     // branch restores the star row.
-                    GdChart.RowDefinitions[1].Height = new GridLength(0, GridUnitType.Pixel);
+                    if(OnScreen) GdChart.RowDefinitions[1].Height = new GridLength(0, GridUnitType.Pixel);
                 }
             }
             else if(TemperatureChart.Visibility != Visibility.Visible) {
                 TemperatureChart.Visibility = Visibility.Visible;
-                GdChart.RowDefinitions[1].Height = new GridLength(1, GridUnitType.Star);
+                if(OnScreen) GdChart.RowDefinitions[1].Height = new GridLength(1, GridUnitType.Star);
             }
             
             TemperatureChart.XYLineChart.RedrawPlotLines();
@@ -281,18 +291,22 @@ namespace WinRecorderStore {
                 HumidityChart.XYLineChart.YAxisLabel = "Hr%";
                 if(HumidityChart.Visibility != Visibility.Visible) {
                     HumidityChart.Visibility = Visibility.Visible;
-                    GdChart.RowDefinitions[2].Height = new GridLength(1, GridUnitType.Star);
-                    GDResize.Visibility = Visibility.Visible;
+                    if(OnScreen) {
+                        GdChart.RowDefinitions[2].Height = new GridLength(1, GridUnitType.Star);
+                        GDResize.Visibility = Visibility.Visible;
+                    }
                 }
             }
             // This runs after the block above and overrides it. The humidity chart is hidden
             // whenever the Hr line is off, even if its limits are on.
             if(!C||!Item.HrChart) {                 // Nasconde grafico umidità
                 HumidityChart.Visibility = Visibility.Hidden;
-                GdChart.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
-                GDResize.Visibility = Visibility.Hidden;
+                if(OnScreen) {
+                    GdChart.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
+                    GDResize.Visibility = Visibility.Hidden;
+                }
             }
-            Item.UpdateChart = false;
+            if(OnScreen) Item.UpdateChart = false;
         }
 
         /// <summary>

@@ -228,9 +228,9 @@ namespace WinRecorderStore
                 }
                 MyApplication.SharedFile(FileName);
             }
-            catch
+            catch (Exception E)
             {
-
+                WRSMessageBox.Show(EEventlog.Error, E.Message, "WinRecorderStore", "Setup save");
             }
         }
 
@@ -242,14 +242,22 @@ namespace WinRecorderStore
                 LockSave = false;
                 return;
             }
-            using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+            try
             {
-                XmlSerializer s = new XmlSerializer(typeof(TConfigFile));
-                TConfigFile O = s.Deserialize(fs) as TConfigFile;
-                foreach (PropertyInfo P in O.GetType().GetProperties())
-                    P.SetValue(this, P.GetValue(O, null), null);
+                using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+                {
+                    XmlSerializer s = new XmlSerializer(typeof(TConfigFile));
+                    TConfigFile O = s.Deserialize(fs) as TConfigFile;
+                    foreach (PropertyInfo P in O.GetType().GetProperties())
+                        P.SetValue(this, P.GetValue(O, null), null);
+                }
             }
-            LockSave = false;
+            finally
+            {
+                // Deserialize's constructor and the copy of the static Setup point Setup at O.
+                Setup = this;
+                LockSave = false;
+            }
         }
 
         public int Hour { get; set; }

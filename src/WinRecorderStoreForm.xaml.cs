@@ -152,6 +152,11 @@ namespace WinRecorderStore
 					if (tmpTabItem != null)
 					{
 						TabControlMain.Items.Remove(tmpTabItem);
+						// The later tabs move down by one; their items' TabIndex follows.
+						for (int I = 0; I < TabControlMain.Items.Count; I++)
+						{
+							((TTreeViewItem)((TabItem)TabControlMain.Items[I]).Tag).TabIndex = I;
+						}
 					}
 				}
 				TTreeViewItem.StandAloneNode.Items.Remove(Item);
@@ -407,6 +412,11 @@ namespace WinRecorderStore
 			TTreeViewItem Item = tmpTabItem.Tag as TTreeViewItem;
 
 			TabControlMain.Items.Remove(tmpTabItem);
+			// The later tabs move down by one; their items' TabIndex follows.
+			for (int I = 0; I < TabControlMain.Items.Count; I++)
+			{
+				((TTreeViewItem)((TabItem)TabControlMain.Items[I]).Tag).TabIndex = I;
+			}
 			// With -1, the next tree selection builds a new panel and tab for this item.
 			Item.TabIndex = -1;
 			GC.SuppressFinalize(Item.MyPanel);

@@ -29,24 +29,6 @@ namespace WinRecorderStore
             }
             else
             {
-                try
-                {
-                    int TodayPassword = int.Parse((DateTime.Now.Day.ToString("D2") +
-                                                  DateTime.Now.Month.ToString("D2") +
-                                                  (DateTime.Now.Year-2000).ToString("D2")), System.Globalization.NumberStyles.HexNumber);
-                    int CurrentPassword = int.Parse(this.TBPassword.Password, System.Globalization.NumberStyles.HexNumber);
-
-                    if ((TodayPassword ^ CurrentPassword) == 0xaabbcc)
-                    {
-                        this.DialogResult = true;
-                        this.Close();
-                        return;
-                    }
-                }
-                catch
-                {
-                 
-                }
                 Console.Beep(300, 500);
                 Attempt++;
                 if (Attempt > 2)
