@@ -132,9 +132,10 @@ namespace WinRecorderStore
 				Process.Start(Folder);
 			}
 
+			// Shutdown must run on the UI thread, and the exception may come from a worker thread.
 			if (e.IsTerminating)
 			{
-				Current.Shutdown();
+				Current.Dispatcher.Invoke(new Action(() => Current.Shutdown()));
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace WinRecorderStore
             // Text is encoded as ISO8859-2, so translated strings need characters that encoding
             // covers.
             HPdfFont font = pdf.GetFont("Helvetica", "ISO8859-2");
-            HPdfFont font_Bold = pdf.GetFont("Helvetica", "ISO8859-2");
+            HPdfFont font_Bold = pdf.GetFont("Helvetica-Bold", "ISO8859-2");
 
             int CurrentReport = 0;
 

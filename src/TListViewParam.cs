@@ -137,7 +137,8 @@ namespace WinRecorderStore {
                         double d;
                         if (double.TryParse(value, out d) == true) {
                             // Tenths, so "21.5" is stored as 215. A result beyond the short range
-                            // throws, and the catch below leaves NewValue unchanged.
+                            // throws, and the catch below reassigns the old value as for
+                            // unparsable text.
                             NewValue = Convert.ToInt16(d * 10);
                         } else {
                             // Reassigning the old value raises change notifications, so the view
@@ -153,7 +154,7 @@ namespace WinRecorderStore {
                         }
                     }
                 } catch {
-
+                    NewValue = _NewValue;
                 }
             }
         }

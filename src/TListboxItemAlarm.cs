@@ -8,6 +8,7 @@ namespace WinRecorderStore
     {
         private int _TextIndex;
         private byte _Status;
+        private string _Description;
         
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -33,6 +34,7 @@ namespace WinRecorderStore
         public TListboxItemAlarm(string Label, string Description)
         {
             this.Label = Label;
+            _Description = Description;
             Status = 0;
         }
 
@@ -51,13 +53,18 @@ namespace WinRecorderStore
 
 
         /// <summary>
-        /// Reads the property named "TXT" plus the text index from the first entry of the
-        /// translation list, so index 12 reads TXT12.
+        /// A description given to the constructor is shown as is. Otherwise this reads the
+        /// property named "TXT" plus the text index from the first entry of the translation list,
+        /// so index 12 reads TXT12.
         /// </summary>
         public string Description
         {
             get
             {
+                if (_Description != null)
+                {
+                    return _Description;
+                }
                 // An empty list, a missing property or a null value all end in the catch and show
                 // "???".
                 try

@@ -31,6 +31,7 @@ namespace hpdf
     public class HPdfFont
     {
         internal string Family;
+        internal XFontStyleEx Style;
     }
 
     public class HPdfImage
@@ -100,11 +101,12 @@ namespace hpdf
             doc.PageMode = PdfPageMode.UseOutlines;
         }
 
-        /// <summary>Helvetica becomes Arial, its metric twin among the platform's fonts. PDFsharp
-        /// picks the text encoding itself.</summary>
+        /// <summary>Helvetica becomes Arial, its metric twin among the platform's fonts, and
+        /// Helvetica-Bold its bold face. PDFsharp picks the text encoding itself.</summary>
         public HPdfFont GetFont(string name, string encoding)
         {
-            return new HPdfFont { Family = name == "Helvetica" ? "Arial" : name };
+            return new HPdfFont { Family = name == "Helvetica" || name == "Helvetica-Bold" ? "Arial" : name,
+                Style = name == "Helvetica-Bold" ? XFontStyleEx.Bold : XFontStyleEx.Regular };
         }
 
         public HPdfPage AddPage()
@@ -189,7 +191,7 @@ namespace hpdf
 
         public void SetFontAndSize(HPdfFont font, float size)
         {
-            state.Font = new XFont(font.Family, size);
+            state.Font = new XFont(font.Family, size, font.Style);
         }
 
         public float TextWidth(string text)

@@ -187,9 +187,16 @@ namespace WinRecorderStore.Database
                     zip = ZipStorer.Open(nfs, FileAccess.Read);
                     // Only the first archive entry is read, and Save always writes a single entry.
                     // An empty archive throws here; the message is shown and the object keeps its
-                    // previous data.
-                    zip.ExtractFile(zip.ReadCentralDir()[0], mstr);
-                    zip.Close();
+                    // previous data. The archive is closed either way, so the file is not left
+                    // locked.
+                    try
+                    {
+                        zip.ExtractFile(zip.ReadCentralDir()[0], mstr);
+                    }
+                    finally
+                    {
+                        zip.Close();
+                    }
                     // Rewinds the stream after extraction so that Deserialize reads the XML from
                     // its start.
                     mstr.Seek(0, SeekOrigin.Begin);

@@ -214,7 +214,9 @@ namespace WinRecorderStore.Multilanguage
                                     {
                                         // Only a cell whose first child's text splits into exactly
                                         // two parts at ':' becomes a language. "A:First" does; a
-                                        // cell with no colon or with two colons is passed over.
+                                        // cell with no colon or with two colons, or an empty cell,
+                                        // is passed over.
+                                        if (!node1.HasChildNodes) continue;
                                         string[] LanguageElements = node1.FirstChild.InnerText.Split(new Char[] { ':' });
                                         if (LanguageElements.Length == 2)
                                         {
@@ -234,9 +236,9 @@ namespace WinRecorderStore.Multilanguage
                                 }
                                 else
                                 {
-                                    // Only rows whose first cell carries exactly one attribute are
-                                    // read as texts; all other rows are skipped.
-                                    if (node.FirstChild.Attributes.Count == 1)
+                                    // Only rows whose first cell carries exactly one attribute and is
+                                    // not empty are read as texts; all other rows are skipped.
+                                    if (node.FirstChild.Attributes.Count == 1 && node.FirstChild.HasChildNodes)
                                     {
                                         // The text of the first cell's first child must be the
                                         // exact TXT property name, such as "TXT12". UpdateLanguage
@@ -245,15 +247,15 @@ namespace WinRecorderStore.Multilanguage
                                         // Cells 1 and 2 are never read, and cell i holds the text
                                         // for language i - 3. Example: cells TXT5, x, y, p, q with
                                         // two languages give Values p and q. A row may have fewer
-                                        // cells than there are languages; the missing languages
-                                        // keep the property name. A row with more value cells than
-                                        // languages indexes past the end of Values, and the
-                                        // exception ends loading in the catch below.
-                                        for (short i = 3; i < node.ChildNodes.Count; i++)
+                                        // cells than there are languages, or empty cells; those
+                                        // languages keep the property name. Cells past the last
+                                        // language are passed over. The row is added once, even
+                                        // with no value cell.
+                                        for (short i = 3; i < node.ChildNodes.Count && i - 3 < PropVal.Values.Count; i++)
                                         {
-                                            PropVal.Values[i - 3] = node.ChildNodes[i].FirstChild.InnerText;
-                                            PropertyValues.Add(PropVal);
+                                            if (node.ChildNodes[i].HasChildNodes) PropVal.Values[i - 3] = node.ChildNodes[i].FirstChild.InnerText;
                                         }
+                                        PropertyValues.Add(PropVal);
                                     }
                                 }
                             }
