@@ -256,7 +256,7 @@ namespace WinRecorderStore.Modbus
                     PacketAlarm++;
             }
             byte[] SadcReceive = new byte[COM.BytesToRead];
-            COM.Read(SadcReceive, 0, COM.BytesToRead);
+            COM.Read(SadcReceive, 0, SadcReceive.Length);
             ReceiveBuffer.AddRange(SadcReceive);
             // Drops a single leading zero byte before the address.
             if (ReceiveBuffer[0] == 0)
@@ -332,7 +332,7 @@ namespace WinRecorderStore.Modbus
                             TotalDownloadRecordManager();
                         // Once the queues are empty, polling resumes after PollingTime has passed
                         // since the last write.
-                        if (ParamsListToProcess.Count == 0 && CommandListToProcess.Count == 0 && DownloadList.Count == 0)
+                        if (ParamsListToProcess.Count == 0 && CommandListToProcess.Count == 0 && DownloadList.Count == 0 && TotalDownloadList.Count == 0)
                             SuspendPooling = false;
                     }
                     else
@@ -475,18 +475,19 @@ namespace WinRecorderStore.Modbus
         {
             if (Item.DeviceStatus == EDeviceStatus.OFFLine)
             {
-                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CurrentDevice.Description, CurrentDevice.Description);
+                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, Item.Description, Item.Description);
                 return;
             }
             // Nothing is queued while the port is closed.
             if (COM.IsOpen)
             {
-                // Makes the polling loop break off its round and drain the queue.
-                SuspendPooling = true;
                 lock (ParamsListToProcess)
                 {
                     ParamsListToProcess.Enqueue(Item);
                 }
+                // Makes the polling loop break off its round and drain the queue. It is set after
+                // the enqueue, so the loop cannot find the queue empty and clear it again.
+                SuspendPooling = true;
                 Item.WaitingProcessRequests = true;
             }
         }
@@ -495,7 +496,11 @@ namespace WinRecorderStore.Modbus
         {
             while (ParamsListToProcess.Count > 0)
             {
-                TTreeViewItem Item = ParamsListToProcess.Dequeue();
+                TTreeViewItem Item;
+                lock (ParamsListToProcess)
+                {
+                    Item = ParamsListToProcess.Dequeue();
+                }
                 CurrentDevice = Item;
                 SendBuffer = new List<byte>();
                 SendBuffer.Add(Item.ModbusAddress);
@@ -607,12 +612,12 @@ namespace WinRecorderStore.Modbus
         {
             if (CRS_Net.DeviceStatus == EDeviceStatus.OFFLine)
             {
-                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CurrentDevice.Description, CurrentDevice.Description);
+                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CRS_Net.Description, CRS_Net.Description);
                 return;
             }
             if (COM.IsOpen)
             {
-                lock (new object())
+                lock (CommandListToProcess)
                 {
                     CommandListToProcess.Enqueue(new TModbusCommand(CRS_Net, Command));
                 }
@@ -625,7 +630,11 @@ namespace WinRecorderStore.Modbus
         {
             while (CommandListToProcess.Count > 0)
             {
-                TModbusCommand Command = CommandListToProcess.Dequeue();
+                TModbusCommand Command;
+                lock (CommandListToProcess)
+                {
+                    Command = CommandListToProcess.Dequeue();
+                }
                 CurrentDevice = Command.QUALARA_NET;
 
                 SendBuffer = new List<byte>();
@@ -727,17 +736,17 @@ namespace WinRecorderStore.Modbus
         {
             if (CRS_Net.DeviceStatus == EDeviceStatus.OFFLine)
             {
-                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CurrentDevice.Description, CurrentDevice.Description);
+                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CRS_Net.Description, CRS_Net.Description);
                 return;
             }
             if (COM.IsOpen)
             {
-                SuspendPooling = true;
                 CRS_Net.WaitingProcessRequests = true;
                 lock (DownloadList)
                 {
                     DownloadList.Enqueue(CRS_Net);
                 }
+                SuspendPooling = true;
                 CRS_Net.NeedToRefresh = true;
             }
         }
@@ -745,17 +754,17 @@ namespace WinRecorderStore.Modbus
         {
             if (CRS_Net.DeviceStatus == EDeviceStatus.OFFLine)
             {
-                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CurrentDevice.Description, CurrentDevice.Description);
+                WRSMessageBox.Show(EEventlog.Warning, Translate.TXT302, CRS_Net.Description, CRS_Net.Description);
                 return;
             }
             if (COM.IsOpen)
             {
-                SuspendPooling = true;
                 CRS_Net.WaitingProcessRequests = true;
                 lock (TotalDownloadList)
                 {
                     TotalDownloadList.Enqueue(CRS_Net);
                 }
+                SuspendPooling = true;
                 CRS_Net.NeedToRefresh = true;
             }
         }
@@ -774,7 +783,10 @@ namespace WinRecorderStore.Modbus
         {
             while (DownloadList.Count > 0)
             {
-                DeviceDownload = DownloadList.Dequeue();
+                lock (DownloadList)
+                {
+                    DeviceDownload = DownloadList.Dequeue();
+                }
                 CurrentDevice = DeviceDownload;
                 DownloadStep = 1;
                 SendBuffer = new List<byte>();
@@ -877,7 +889,10 @@ namespace WinRecorderStore.Modbus
         {
             while (TotalDownloadList.Count > 0)
             {
-                DeviceDownload = TotalDownloadList.Dequeue();
+                lock (TotalDownloadList)
+                {
+                    DeviceDownload = TotalDownloadList.Dequeue();
+                }
                 CurrentDevice = DeviceDownload;
                 DownloadStep = 1;
                 SendBuffer = new List<byte>();
@@ -1067,6 +1082,8 @@ namespace WinRecorderStore.Modbus
             }
             catch
             {
+                // A short reply or a closed port still releases the waiting download loop.
+                NextMessage.Set();
             }
         }
         /// <summary>
@@ -1098,12 +1115,13 @@ namespace WinRecorderStore.Modbus
                 if (TypeRecord == 0)
                 {
                     // Only consecutive analog records with the same date merge, one channel per
-                    // record. A record of another type in between starts a new group.
+                    // record. A record of another type in between starts a new group. Channels 0
+                    // and 1 are temperatures; channel 2 is humidity and is never converted.
                     if (SampleDate == LastGroup.OffsetDate && LastGroup.Type == 0) //Same date and type
                     {
                         byte CH = Receive[i++];
                         Int16 Value = BitConverter.ToInt16(Receive, i);
-                        if (TConfigFile.Setup.IsFahrenheit)
+                        if (TConfigFile.Setup.IsFahrenheit && CH != 2)
                             Value = Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                         LastGroup.Data[CH] = Value;
                         LastGroup.DataPresent[CH] = true;
@@ -1116,7 +1134,7 @@ namespace WinRecorderStore.Modbus
                         LastGroup.Type = TypeRecord;
                         byte CH = Receive[i++];
                         Int16 Value = BitConverter.ToInt16(Receive, i);
-                        if (TConfigFile.Setup.IsFahrenheit)
+                        if (TConfigFile.Setup.IsFahrenheit && CH != 2)
                             Value = Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                         LastGroup.Data[CH] = Value;
                         LastGroup.DataPresent[CH] = true;
