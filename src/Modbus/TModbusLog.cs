@@ -106,7 +106,8 @@ namespace WinRecorderStore.Modbus {
                             StreamWriter Write = new StreamWriter(File);
                             while(Logs.Count > 0) {
                                 try {
-                                    TModbusLog ModbusLog = Logs.Dequeue();
+                                    TModbusLog ModbusLog;
+                                    lock(Logs) { ModbusLog = Logs.Dequeue(); }
                                     //ÉçÉOÉfÅ[É^ê∂ê¨
                                     System.Text.StringBuilder sb = new StringBuilder();
                                     //é¿çséûäEÉRÉ}ÉìÉhñºÇ◊Ç´Ç  Çπ

@@ -88,7 +88,11 @@ namespace WinRecorderStore.Modbus
                             {
                                 try
                                 {
-                                    TWirelessModbusLog Log = TWirelessModbusLog.Logs.Dequeue();
+                                    TWirelessModbusLog Log;
+                                    lock (TWirelessModbusLog.Logs)
+                                    {
+                                        Log = TWirelessModbusLog.Logs.Dequeue();
+                                    }
 
                                     StringBuilder Txt = new StringBuilder();
                                     Txt.Append(Log.DateSend);
