@@ -273,7 +273,7 @@ namespace WinRecorderStore.Modbus
             }
 
             byte[] buffer = new byte[WCOM.BytesToRead];
-            WCOM.Read(buffer, 0, WCOM.BytesToRead);
+            WCOM.Read(buffer, 0, buffer.Length);
             ReceiveBuffer.AddRange(buffer);
             if (ReceiveBuffer[0] == 0x0) ReceiveBuffer.RemoveAt(0);
             return ReceiveBuffer.ToArray();
@@ -405,11 +405,12 @@ namespace WinRecorderStore.Modbus
                         break;
                 }
 
+                // The event exists before AnswerManager starts, so its Set cannot be lost.
+                NextStep = new ManualResetEvent(false);
+                NextStep.Reset();
                 Thread th = new Thread(AnswerManager); // Responsável em Aguardar respotas para cessar o Buffer da Vez
                 th.Start();
 
-                NextStep = new ManualResetEvent(false);
-                NextStep.Reset();
                 NextStep.WaitOne();
             }
         }

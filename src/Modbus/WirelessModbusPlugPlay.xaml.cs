@@ -33,6 +33,8 @@ namespace WinRecorderStore.Modbus
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // The title-bar close skips BTOk_Click, so the timer is stopped here too.
+            Timer.Stop();
             Cursor = Cursors.Arrow;
         }
 
@@ -124,8 +126,8 @@ namespace WinRecorderStore.Modbus
             {
                 Thread T;
 
-                // The port is listed before it is opened. That keeps the last entry of COMS equal
-                // to the port under test, which COM_DataReceived relies on.
+                // The port is listed before it is opened, so the last entry of COMS is the port
+                // under test.
                 COMS.Add(port);
                                 
                COM = new SerialPort(port);
@@ -180,11 +182,17 @@ namespace WinRecorderStore.Modbus
 
         private void COM_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
+            // The port that raised the event, not COM, which the scan may have moved to the next
+            // port meanwhile.
+            SerialPort Port = (SerialPort)sender;
             // The wait gives the rest of the reply time to arrive before BytesToRead is read.
             Thread.Sleep(200);
-            byte[] B = new byte[COM.BytesToRead];
+            // A reply that comes after the timeout finds its port already closed by the scan.
+            if (!Port.IsOpen)
+                return;
+            byte[] B = new byte[Port.BytesToRead];
 
-            if (COM.Read(B, 0, B.Count()) > 0)
+            if (Port.Read(B, 0, B.Count()) > 0)
             {
                 List<byte> Answer = new List<byte>();
                 Answer.AddRange(B);
@@ -198,7 +206,7 @@ namespace WinRecorderStore.Modbus
                 if (Answer[Answer.Count - 1] == 0 && Answer[Answer.Count - 2] == 0 && Answer[2] == 6)
                 {
                     DataReceive = true;
-                    TConfigFile.Setup.WirelessComPort = COMS[COMS.Count - 1];
+                    TConfigFile.Setup.WirelessComPort = Port.PortName;
                     COMFound = true;
                 }
 
