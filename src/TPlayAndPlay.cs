@@ -98,6 +98,8 @@ namespace WinRecorderStore
             catch
             {
                 IDDevice = 33;
+                if (COM.IsOpen)
+                    COM.Close();
             }
 
             // This is set both after a normal end and after a failure to open or write the port.
@@ -156,8 +158,14 @@ namespace WinRecorderStore
                     ReceiveBuffer.Add(0x0); ReceiveBuffer.Add(0x0);
                     Modbus.ModbusManager.ModbusCRC(ref ReceiveBuffer, false);
                     // After this call the last two bytes are zero only for a frame whose CRC
-                    // matches. Only then is this port recorded as the one holding the bus.
-                    if (BitConverter.ToInt16(ReceiveBuffer.ToArray(), ReceiveBuffer.Count - 2) == 0)
+                    // matches. Any other frame is taken as no answer from this address.
+                    if (BitConverter.ToInt16(ReceiveBuffer.ToArray(), ReceiveBuffer.Count - 2) != 0)
+                    {
+                        NextDevice = true;
+                        return;
+                    }
+                    // The first port with a valid frame is recorded as the one holding the bus.
+                    if (ComPortFind == string.Empty)
                         ComPortFind = COM.PortName;
 
                     UInt16 DeviceType = Modbus.ModbusManager.GetUInt16(ReceiveBuffer[4], ReceiveBuffer[3]);
@@ -184,11 +192,14 @@ namespace WinRecorderStore
                         ReceiveData = false;
                         COM.Write(SendBuffer.ToArray(), 0, SendBuffer.Count);
                         WriteTimeStart = DateTime.Now;
-                        Thread th = new Thread(ReceiveExtraDataManager);
-                        th.Start();
+                        // The event exists before the reader starts, so its Set cannot be lost.
                         WaitExtraData = new ManualResetEvent(false);
                         WaitExtraData.Reset();
+                        Thread th = new Thread(ReceiveExtraDataManager);
+                        th.Start();
                         WaitExtraData.WaitOne();
+                        // Setting the event is the reader's last use of it.
+                        WaitExtraData.Close();
                     }
 
                     bool NewAddress = true;
@@ -284,7 +295,7 @@ namespace WinRecorderStore
         {
             // Each attempt waits up to Timeout from the last write, and after the third timeout
             // the read gives up. Giving up and an exception reply both clear Main and Sub and set
-            // WaitExtraData so the scan can continue.
+            // WaitExtraData so the scan can continue; so does a read that fails.
             int Retry = 0;
             while (true)
             {
@@ -357,9 +368,13 @@ namespace WinRecorderStore
                         }
                         WaitExtraData.Set();
                     }
+                    else
+                        WaitExtraData.Set();
                 }
                 catch (Exception ex)
                 {
+                    // A port error or an empty read still releases the scan thread.
+                    WaitExtraData.Set();
                 }
                 return;
             }
@@ -382,7 +397,7 @@ namespace WinRecorderStore
             }
 
             byte[] buffer = new byte[COM.BytesToRead];
-            COM.Read(buffer, 0, COM.BytesToRead);
+            COM.Read(buffer, 0, buffer.Length);
             ReceiveBuffer.AddRange(buffer);
             if (ReceiveBuffer[0] == 0x0) ReceiveBuffer.RemoveAt(0);
             return ReceiveBuffer.ToArray();

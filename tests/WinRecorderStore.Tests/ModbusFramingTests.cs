@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using WinRecorderStore.Modbus;
 using Xunit;
 
@@ -41,6 +44,21 @@ namespace WinRecorderStore.Tests
             ModbusManager.ModbusCRC(ref Same, true);
             Assert.Equal(new byte[] { 0x10, 0x73 }, Start.GetRange(6, 2).ToArray());
             Assert.Equal(Same, Start);
+        }
+
+        [Fact]
+        public void ExtraIdReadThatFailsReleasesTheScan()
+        {
+            // The scan thread waits on WaitExtraData while the reader asks a recorder for its IDs.
+            // Here the reply has come (ReceiveData) but reading the port fails.
+            TPlayAndPlay Scan = (TPlayAndPlay)RuntimeHelpers.GetUninitializedObject(typeof(TPlayAndPlay));
+            BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            ManualResetEvent Wait = new ManualResetEvent(false);
+            typeof(TPlayAndPlay).GetField("COM", Private).SetValue(Scan, new System.IO.Ports.SerialPort());
+            typeof(TPlayAndPlay).GetField("ReceiveData", Private).SetValue(Scan, true);
+            typeof(TPlayAndPlay).GetField("WaitExtraData", Private).SetValue(Scan, Wait);
+            typeof(TPlayAndPlay).GetMethod("ReceiveExtraDataManager", Private).Invoke(Scan, null);
+            Assert.True(Wait.WaitOne(0));
         }
 
         [Fact]
