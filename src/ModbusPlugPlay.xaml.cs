@@ -18,6 +18,7 @@ namespace WinRecorderStore
         private readonly TTranslate Translate = new TTranslate(true);
         private bool CanClose;
         private List<TPlayAndPlay> ComList;                     //Liste des COM interface
+        private DispatcherTimer TStop;
 
         public ModbusPlugPlay()
         {
@@ -34,7 +35,7 @@ namespace WinRecorderStore
                 ComList.Add(port);
             }
 
-            DispatcherTimer TStop = new DispatcherTimer();
+            TStop = new DispatcherTimer();
             TStop.Interval = TimeSpan.FromMilliseconds(100);
             TStop.Tick += TStop_Tick;
             TStop.Start();        
@@ -60,6 +61,7 @@ namespace WinRecorderStore
             }
             // Cleared just before Close so that Window_Closing lets this close through.
             CanClose = false;
+            TStop.Stop();
             Close();
         }
 

@@ -354,14 +354,10 @@ namespace WinRecorderStore
                     // after a backup file has been chosen.
                     if (dlg.ShowDialog() == true)
                     {
-                        // The backup date is recorded before the zip is written.
-                        TConfigFile.Setup.LastBackupDate = System.DateTime.Now.ToString();
-                        TConfigFile.Setup.Save();
-
                         S = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+ MyApplication.CommonFileFolder + "Database\\";
 
-                        // If the Database folder does not exist, no backup is written and no
-                        // device is deleted, although the backup date has already been saved.
+                        // If the Database folder does not exist, no backup is written, no
+                        // device is deleted and the backup date is left as it was.
                         if (Directory.Exists(S))
                         {
 
@@ -384,6 +380,9 @@ namespace WinRecorderStore
 
                             MyApplication.SharedFile(dlg.FileName);
 
+                            // The backup date is recorded once the zip has been written.
+                            TConfigFile.Setup.LastBackupDate = System.DateTime.Now.ToString();
+                            TConfigFile.Setup.Save();
 
                             TTreeViewItem Node = LBDevicesStatus.SelectedItem as TTreeViewItem;
 

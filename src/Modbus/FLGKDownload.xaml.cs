@@ -13,6 +13,8 @@ namespace WinRecorderStore.Modbus
 	/// </summary>
 	public partial class FLGKDownload : Window
 	{
+		DispatcherTimer timer;
+
 		public FLGKDownload()
 		{
 			InitializeComponent();
@@ -38,7 +40,7 @@ namespace WinRecorderStore.Modbus
 			LGKImagePos.BeginAnimation(TranslateTransform.XProperty, animation_Pos);
 
 			//データの更新をチェックして、終了するかどうかを判断するためのタイマーを作成
-			DispatcherTimer timer = new DispatcherTimer();
+			timer = new DispatcherTimer();
 			// The window closes within about 100 ms of polling finishing.
 			timer.Interval = TimeSpan.FromMilliseconds(100);
 			timer.Tick += new EventHandler(Timer_Tick);
@@ -58,6 +60,9 @@ namespace WinRecorderStore.Modbus
 			// While SuspendPooling is true, every close is cancelled, including the one from
 			// Timer_Tick.
 			e.Cancel = TConfigFile.Setup.Modbus.SuspendPooling;
+			// A close that goes through stops the timer, so it no longer ticks on a closed window.
+			if (!e.Cancel)
+				timer.Stop();
 		}
 	}
 }
