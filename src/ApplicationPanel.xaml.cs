@@ -119,11 +119,6 @@ namespace WinRecorderStore
 
             if (result == true)
             {
-                //Set la data di backup
-                TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
-                // The backup date is recorded and saved before the archive is written.
-                TConfigFile.Setup.Save();
-
                 //------------------------------------
                 
                 string SPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + @"Database\";
@@ -148,6 +143,11 @@ namespace WinRecorderStore
                     }
 
                     MyApplication.SharedFile(dlg.FileName);
+
+                    //Set la data di backup
+                    TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
+                    // The backup date is recorded and saved once the archive is written.
+                    TConfigFile.Setup.Save();
                 }
             }
         }
@@ -309,10 +309,6 @@ namespace WinRecorderStore
                         //Apri la cartella...
                         Process.Start(Browser.SelectedPath);
 
-                        //Set la data di backup
-                        TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
-                        TConfigFile.Setup.Save();
-
                         //----------------------------------
 
                         string SPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + 
@@ -353,6 +349,10 @@ namespace WinRecorderStore
                             }
 
                             MyApplication.SharedFile(SavePath + FName);
+
+                            //Set la data di backup
+                            TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
+                            TConfigFile.Setup.Save();
 
                             //--------------------------------------------------------
                             //Se ho terminato il backup proceddo con la riduzione dei dati

@@ -131,11 +131,6 @@ namespace WinRecorderStore
                     Boolean? Res = svF.ShowDialog();
                     if ((Res == true) && (Res != null))
                     {
-                        // The backup date is saved once a file is chosen, before the zip is
-                        // written.
-                        TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
-                        TConfigFile.Setup.Save();
-
                         String SourceDBFileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Database\\";
 
                         // If the database folder is missing, there is no backup and no deletion.
@@ -154,6 +149,10 @@ namespace WinRecorderStore
                             // Called after the using block has closed the zip, so the file is
                             // complete.
                             MyApplication.SharedFile(svF.FileName);
+
+                            // The backup date is saved once the zip has been written.
+                            TConfigFile.Setup.LastBackupDate = DateTime.Now.ToString();
+                            TConfigFile.Setup.Save();
                             
                             TTreeViewItem Device = LBDevicesStatus.SelectedItem as TTreeViewItem;
                             String ItemDesc = Device.Description;
