@@ -92,8 +92,8 @@ namespace WinRecorderStore
                             byte Cursore = StreamBuffer[BufferPos];
                             BufferPos += 1;
                             short Value = BitConverter.ToInt16(StreamBuffer, BufferPos);
-                            // Channel 2 is the humidity, judged by the Hr% limits: only the two temperatures are converted.
-                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore < 2)
+                            // Channel 2 is the humidity, judged by the Hr% limits: it is not converted.
+                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore != 2)
                             {
                                 Value = System.Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                             }
@@ -111,7 +111,7 @@ namespace WinRecorderStore
                             byte Cursore = StreamBuffer[BufferPos];
                             BufferPos += 1;
                             short Value = BitConverter.ToInt16(StreamBuffer, BufferPos);
-                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore < 2)
+                            if (TConfigFile.Setup.IsFahrenheit == true && Cursore != 2)
                             {
                                 Value = System.Convert.ToInt16(TConfigFile.CelsiusToFahrenheit(Value));
                             }
