@@ -121,7 +121,7 @@ namespace WinRecorderStore
                     finally
                     {
                         if (f != null)
-                            ((IDisposable)f).Dispose();
+                            f.Dispose();
                     }
 
                     if (bufferFile.Count >= 128)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Controls;
 using IHaccpChart;
+using WinRecorderStore.Database;
 using WinRecorderStore.Multilanguage;
 
 namespace WinRecorderStore
@@ -85,9 +86,9 @@ namespace WinRecorderStore
                     byte Type = StreamBuffer[BufferPos];
                     BufferPos += 1;
 
-                    if (Type == 0)
+                    if (Type == TTypeRecord.Measure)
                     {
-                        if (OffsetDate == CurrentRecord.OffsetDate && CurrentRecord.Type == 0)
+                        if (OffsetDate == CurrentRecord.OffsetDate && CurrentRecord.Type == TTypeRecord.Measure)
                         {
                             byte Cursore = StreamBuffer[BufferPos];
                             BufferPos += 1;
@@ -130,7 +131,7 @@ namespace WinRecorderStore
                             Type = Type,
                             IDRecord = StreamBuffer[BufferPos++],
                         };
-                        if (CurrentRecord.Type == 1)
+                        if (CurrentRecord.Type == TTypeRecord.Alarm)
                         {
                             CurrentRecord.Data[0] = StreamBuffer[BufferPos++];
                             CurrentRecord.DataPresent[0] = true;
@@ -166,37 +167,37 @@ namespace WinRecorderStore
                 }
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 64;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[1];
                 Records.Add(CurrentRecord);
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 65;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[2];
                 Records.Add(CurrentRecord);
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 66;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[3];
                 Records.Add(CurrentRecord);
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 67;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[4];
                 Records.Add(CurrentRecord);
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 68;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[5];
                 Records.Add(CurrentRecord);
                 CurrentRecord = new TRecordBase();
                 CurrentRecord.OffsetDate = Convert.ToInt32(this.HeaderFile.CurrTime.Subtract(new DateTime(2000, 1, 1)).TotalMinutes);
-                CurrentRecord.Type = 2;
+                CurrentRecord.Type = TTypeRecord.Param;
                 CurrentRecord.IDRecord = 69;
                 CurrentRecord.Data[0] = this.HeaderFile.Par[6];
                 Records.Add(CurrentRecord);
@@ -219,14 +220,14 @@ namespace WinRecorderStore
                     TRecordBase RO = Records[i];
                     switch (RO.Type)
                     {
-                        case 0:
+                        case TTypeRecord.Measure:
                             for (int x = 0; x < 3; x++)
                             {
                                 if (RO.DataPresent[x])
                                     RO.DataError[x] = ((LowTHTL[x] >= RO.Data[x]) || (RO.Data[x] >= HighTHTL[x]));
                             }
                             break;
-                        case 2:
+                        case TTypeRecord.Param:
                             switch (RO.IDRecord)
                             {
                                 case 64: { HighTHTL[0] = RO.Data[0]; } break;
