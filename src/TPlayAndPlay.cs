@@ -51,19 +51,19 @@ namespace WinRecorderStore
             {
                 COM.Open();
                 COM.DataReceived += new SerialDataReceivedEventHandler(COM_DataReceived);
-                IDDevice = 1;
+                ModbusAddress = 1;
                 // Scanning goes on only while no port has produced a valid frame, or while this
                 // port is the one that did. The first port to get a good CRC stops every other
                 // scanner after its current address. ComPortFind must be string.Empty before the
                 // scanners start.
-                while (IDDevice < 33 && (ComPortFind == string.Empty || ComPortFind == COM.PortName))
+                while (ModbusAddress < 33 && (ComPortFind == string.Empty || ComPortFind == COM.PortName))
                 {
                     SendBuffer = new List<byte>();
                     // The frame is the bus address, Modbus function 0x03, start register 0x000A
                     // and 0x18 registers, then two zero bytes as slots for the CRC. The address is
                     // sent first and the counter then advances, so addresses 1 to 32 are each
                     // asked once.
-                    SendBuffer.Add(IDDevice++);
+                    SendBuffer.Add(ModbusAddress++);
                     SendBuffer.Add(0x03);
                     SendBuffer.Add(0x00); SendBuffer.Add(0x0A); SendBuffer.Add(0x00); SendBuffer.Add(0x18);
                     SendBuffer.Add(0x00); SendBuffer.Add(0x00);
@@ -92,12 +92,12 @@ namespace WinRecorderStore
                         Thread.Sleep(100);
                 }
                 // 33 is past the last address and makes Status show "---".
-                IDDevice = 33;
+                ModbusAddress = 33;
                 COM.Close();
             }
             catch
             {
-                IDDevice = 33;
+                ModbusAddress = 33;
                 if (COM.IsOpen)
                     COM.Close();
             }
@@ -145,14 +145,14 @@ namespace WinRecorderStore
                 Array.Copy(buffer, 0, buffer1, 0, len);
                 List<byte> ReceiveBuffer = new List<byte>();
                 ReceiveBuffer.AddRange(buffer1);
-                Int16 ScanNumber = 0;
+                Int16 EchoLength = 0;
                 // This removes an echo of the request: when the first bytes repeat the sent frame
                 // exactly, they are cut off and the reply follows. A reply shorter than the
                 // request throws here, and the catch moves on to the next address.
                 for (int i = 0; i < SendBuffer.Count; i++)
-                    ScanNumber += Convert.ToByte(SendBuffer[i] == ReceiveBuffer[i]);
-                if (ScanNumber == SendBuffer.Count)
-                    ReceiveBuffer.RemoveRange(0, ScanNumber);
+                    EchoLength += Convert.ToByte(SendBuffer[i] == ReceiveBuffer[i]);
+                if (EchoLength == SendBuffer.Count)
+                    ReceiveBuffer.RemoveRange(0, EchoLength);
                 if (ReceiveBuffer.Count > 0)
                 {
                     ReceiveBuffer.Add(0x0); ReceiveBuffer.Add(0x0);
@@ -241,7 +241,6 @@ namespace WinRecorderStore
                         byte[] IDDeviceBytes = new byte[16];
                         Random rnd = new Random();
                         rnd.NextBytes(IDDeviceBytes);
-                        // This local Guid hides the IDDevice address property inside this block.
                         // The same value keys both the new row and the ListDevices entry.
                         Guid IDDevice = new Guid(IDDeviceBytes);
                         add["IDDevice"] = IDDevice;
@@ -281,7 +280,7 @@ namespace WinRecorderStore
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
             }
             NextDevice = true;
@@ -320,7 +319,7 @@ namespace WinRecorderStore
                     WriteTimeStart = DateTime.Now;
                 }
 
-                byte[] buffer = new byte[4096];
+                byte[] buffer;
                 try
                 {
                     List<byte> ReceiveBuffer = new List<byte>();
@@ -371,7 +370,7 @@ namespace WinRecorderStore
                     else
                         WaitExtraData.Set();
                 }
-                catch (Exception ex)
+                catch
                 {
                     // A port error or an empty read still releases the scan thread.
                     WaitExtraData.Set();
@@ -384,16 +383,16 @@ namespace WinRecorderStore
         {
             // This returns once the pending byte count has stayed the same for five 4 ms polls,
             // about 20 ms of silence. A leading 0x00 byte is dropped.
-            int cc = 0, now = 0;
-            while (cc < 5)
+            int QuietChecks = 0, LastNumBytes = 0;
+            while (QuietChecks < 5)
             {
                 Thread.Sleep(4);
-                if (now != COM.BytesToRead)
+                if (LastNumBytes != COM.BytesToRead)
                 {
-                    cc = 0;
-                    now = COM.BytesToRead;
+                    QuietChecks = 0;
+                    LastNumBytes = COM.BytesToRead;
                 }
-                else cc++;
+                else QuietChecks++;
             }
 
             byte[] buffer = new byte[COM.BytesToRead];
@@ -403,16 +402,16 @@ namespace WinRecorderStore
             return ReceiveBuffer.ToArray();
         }
 
-        byte _iddevice;
-        byte IDDevice
+        byte _modbusaddress;
+        byte ModbusAddress
         {
             get
             {
-                return _iddevice;
+                return _modbusaddress;
             }
             set
             {
-                _iddevice = value;
+                _modbusaddress = value;
 
                 NotifyPropertyChanged("Status");
             }
@@ -425,8 +424,8 @@ namespace WinRecorderStore
             {
                 // For example, port COM3 at address 5 shows "COM3\t\t\t05 / 32"; from 33 on it
                 // shows only the port and "---".
-                if (IDDevice < 33)
-                    return string.Format("{0}\t\t\t{1:D2} / 32", COM.PortName, IDDevice);
+                if (ModbusAddress < 33)
+                    return string.Format("{0}\t\t\t{1:D2} / 32", COM.PortName, ModbusAddress);
                 return string.Format("{0}\t\t\t---", COM.PortName);
             }
         }

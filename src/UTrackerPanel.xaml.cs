@@ -43,7 +43,7 @@ namespace WinRecorderStore
             LBDevicesStatus.ItemsSource = TTreeViewItem.TruckNode.Items;
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btLGKFileImport_Click(object sender, RoutedEventArgs e)
         {
             LGKFileScan scan = new LGKFileScan();
             scan.ShowDialog();

@@ -64,7 +64,7 @@ namespace WinRecorderStore
 
 
                 // The background is only set in the disconnected state.
-                ToggleButtonConnected.Background = (SolidColorBrush)new SolidColorBrush(
+                ToggleButtonConnected.Background = new SolidColorBrush(
                    Color.FromRgb(0, 105, 175));                
             }
             else
@@ -133,7 +133,7 @@ namespace WinRecorderStore
                 Source = Translate
             });
 
-            ToggleButtonConnected.Background = (SolidColorBrush)new SolidColorBrush(
+            ToggleButtonConnected.Background = new SolidColorBrush(
                 Color.FromRgb(0, 105, 175));
 
             TConfigFile.Setup.IsConnected = false;
@@ -166,7 +166,7 @@ namespace WinRecorderStore
                 if (TConfigFile.Setup.IsConnected == false)
                 {
                     ConnectionImage.Source = new BitmapImage(new Uri("/WinRecorderStore;component/Resources/RS232-disconnect.png", UriKind.Relative));
-                    ToggleButtonConnected.Background = (SolidColorBrush)new SolidColorBrush(Color.FromRgb(0, 105, 175));
+                    ToggleButtonConnected.Background = new SolidColorBrush(Color.FromRgb(0, 105, 175));
                 }
                 else ConnectionImage.Source = new BitmapImage(new Uri("/WinRecorderStore;component/Resources/RS232-connect.png", UriKind.Relative));
             }
@@ -213,7 +213,7 @@ namespace WinRecorderStore
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CB_Unloaded(object sender, RoutedEventArgs e)
+        private void CB_Unchecked(object sender, RoutedEventArgs e)
         {
             // Saves on uncheck as well, so clearing a weekday is kept too.
             TConfigFile.Setup.Save();
@@ -264,7 +264,7 @@ namespace WinRecorderStore
             {
                 // Devices without a connection are skipped. Commands go out one device at a time
                 // in list order.
-                if (Item.DeviceStatus != (int)EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Start_Recording);
+                if (Item.DeviceStatus != EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Start_Recording);
             }
         }
 
@@ -277,7 +277,7 @@ namespace WinRecorderStore
         {
             foreach (TTreeViewItem Item in TTreeViewItem.NetworkerNode.Items)
             {
-                if (Item.DeviceStatus != (int)EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Stop_Recording);
+                if (Item.DeviceStatus != EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Stop_Recording);
             }
         }
 
@@ -290,7 +290,7 @@ namespace WinRecorderStore
         {
             foreach (TTreeViewItem Item in TTreeViewItem.NetworkerNode.Items)
             {
-                if (Item.DeviceStatus != (int)EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Reset_Alarm);
+                if (Item.DeviceStatus != EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.SendCommand(Item, EModbusCommand.Reset_Alarm);
             }
         }
 
@@ -307,7 +307,7 @@ namespace WinRecorderStore
             {
                 // The download window opens only after a request has been sent to every connected
                 // device. It is modal, so this handler waits until it closes.
-                if (Item.DeviceStatus != (int)EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.PartialDownloadRecord(Item);
+                if (Item.DeviceStatus != EDeviceStatus.WithoutConnection) TConfigFile.Setup.Modbus.PartialDownloadRecord(Item);
             }
 
             FLGKDownload F = new FLGKDownload();

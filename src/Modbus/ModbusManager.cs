@@ -146,8 +146,7 @@ namespace WinRecorderStore.Modbus
                         CRCFull >>= 1;
                 }
             }
-            byte[] Temp = new byte[1];
-            Temp = BitConverter.GetBytes(CRCFull);
+            byte[] Temp = BitConverter.GetBytes(CRCFull);
             CRCLow = Temp[0];
             CRCHigh = Temp[1];
             Buffer[Buffer.Count - 2] = Convert.ToByte(CRCLow);
@@ -237,14 +236,14 @@ namespace WinRecorderStore.Modbus
         /// </summary>
         private byte[] ReadCOMBuffer(ref List<byte> ReceiveBuffer)
         {
-            int PacketAlarm = 0;
+            int QuietChecks = 0;
             int LastNumBytes = 0;
-            while (PacketAlarm < 5)
+            while (QuietChecks < 5)
             {
                 Thread.Sleep(4);
                 if (LastNumBytes != COM.BytesToRead)
                 {
-                    PacketAlarm = 0;
+                    QuietChecks = 0;
                     LastNumBytes = COM.BytesToRead;
                     if (TModbusLog.Working)
                     {
@@ -253,11 +252,11 @@ namespace WinRecorderStore.Modbus
                     }
                 }
                 else
-                    PacketAlarm++;
+                    QuietChecks++;
             }
-            byte[] SadcReceive = new byte[COM.BytesToRead];
-            COM.Read(SadcReceive, 0, SadcReceive.Length);
-            ReceiveBuffer.AddRange(SadcReceive);
+            byte[] buffer = new byte[COM.BytesToRead];
+            COM.Read(buffer, 0, buffer.Length);
+            ReceiveBuffer.AddRange(buffer);
             // Drops a single leading zero byte before the address.
             if (ReceiveBuffer[0] == 0)
                 ReceiveBuffer.RemoveAt(0);
@@ -363,7 +362,7 @@ namespace WinRecorderStore.Modbus
                     WriteCOMBuffer(ref SendBuffer);
                 }
             }
-            byte[] Receive = new byte[4096];
+            byte[] Receive;
             try
             {
                 List<byte> ReceiveBuffer = new List<byte>();
@@ -1112,12 +1111,12 @@ namespace WinRecorderStore.Modbus
                 SampleDate = BitConverter.ToInt32(Receive, i);
                 i += 4;
                 TypeRecord = Receive[i++];
-                if (TypeRecord == 0)
+                if (TypeRecord == TTypeRecord.Measure)
                 {
                     // Only consecutive analog records with the same date merge, one channel per
                     // record. A record of another type in between starts a new group. Channels 0
                     // and 1 are temperatures; channel 2 is humidity and is never converted.
-                    if (SampleDate == LastGroup.OffsetDate && LastGroup.Type == 0) //Same date and type
+                    if (SampleDate == LastGroup.OffsetDate && LastGroup.Type == TTypeRecord.Measure) //Same date and type
                     {
                         byte CH = Receive[i++];
                         Int16 Value = BitConverter.ToInt16(Receive, i);
@@ -1149,7 +1148,7 @@ namespace WinRecorderStore.Modbus
                     LastGroup.Type = TypeRecord;
                     // For non-analog types the fifth byte is a record ID, not a channel.
                     LastGroup.IDRecord = Receive[i++];
-                    if (LastGroup.Type == 1) //Digital
+                    if (LastGroup.Type == TTypeRecord.Alarm) //Digital
                     {
                         LastGroup.Data[0] = Receive[i++];
                         LastGroup.DataPresent[0] = true;
@@ -1190,58 +1189,58 @@ namespace WinRecorderStore.Modbus
             SampleDate = ActualRecord[ActualRecord.Count - 1].OffsetDate;
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x40;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[3].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[3].ActualValue;
             ActualRecord.Add(LastGroup);
 
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x41;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[4].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[4].ActualValue;
             ActualRecord.Add(LastGroup);
 
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x42;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[5].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[5].ActualValue;
             ActualRecord.Add(LastGroup);
 
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x43;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[6].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[6].ActualValue;
             ActualRecord.Add(LastGroup);
 
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x44;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[7].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[7].ActualValue;
             ActualRecord.Add(LastGroup);
 
             LastGroup = new TRecordBase();
             LastGroup.OffsetDate = SampleDate;
-            LastGroup.Type = 2;
+            LastGroup.Type = TTypeRecord.Param;
             LastGroup.IDRecord = 0x45;
-            LastGroup.Data[0] = Convert.ToInt16(Device.ParamsList[8].ActualValue);
+            LastGroup.Data[0] = Device.ParamsList[8].ActualValue;
             ActualRecord.Add(LastGroup);
 
             // The limits start from the device's current parameters. Entries 3/4, 5/6 and 7/8 are
             // the max/min for channels 0, 1 and 2.
             short[] MaxValue = new short[3];
             short[] MinValue = new short[3];
-            MaxValue[0] = Convert.ToInt16(Device.ParamsList[3].ActualValue);
-            MinValue[0] = Convert.ToInt16(Device.ParamsList[4].ActualValue);
+            MaxValue[0] = Device.ParamsList[3].ActualValue;
+            MinValue[0] = Device.ParamsList[4].ActualValue;
 
-            MaxValue[1] = Convert.ToInt16(Device.ParamsList[5].ActualValue);
-            MinValue[1] = Convert.ToInt16(Device.ParamsList[6].ActualValue);
+            MaxValue[1] = Device.ParamsList[5].ActualValue;
+            MinValue[1] = Device.ParamsList[6].ActualValue;
 
-            MaxValue[2] = Convert.ToInt16(Device.ParamsList[7].ActualValue);
-            MinValue[2] = Convert.ToInt16(Device.ParamsList[8].ActualValue);
+            MaxValue[2] = Device.ParamsList[7].ActualValue;
+            MinValue[2] = Device.ParamsList[8].ActualValue;
             // The walk goes from newest to oldest. Each limit record met replaces the limit for
             // all older samples, so every sample is judged by the nearest limit record stored
             // after it, or by the current limits if none follows.
@@ -1250,7 +1249,7 @@ namespace WinRecorderStore.Modbus
                 TRecordBase CompareGroup = ActualRecord[i];
                 switch (CompareGroup.Type)
                 {
-                    case 0: //Analog
+                    case TTypeRecord.Measure: //Analog
                         // The bounds are inclusive. With min 20 and max 80, the values 20 and 80
                         // are flagged and 21-79 pass.
                         for (int CH = 0; CH < 3; CH++)
@@ -1259,7 +1258,7 @@ namespace WinRecorderStore.Modbus
                                     CompareGroup.Data[CH] <= MinValue[CH]
                                     || CompareGroup.Data[CH] >= MaxValue[CH];
                         break;
-                    case 2: //Recorder parameters
+                    case TTypeRecord.Param: //Recorder parameters
                         switch (CompareGroup.IDRecord)
                         {
                             case 0x40:

@@ -253,23 +253,23 @@ namespace WinRecorderStore.Modbus
         /// <returns>Retorna o Buffer através de um byte[]</returns>
         private byte[] ReadCOMBuffer(ref List<byte> ReceiveBuffer)
         {
-            int cc = 0, now = 0;
+            int QuietChecks = 0, LastNumBytes = 0;
             // This returns once BytesToRead has stayed the same for five 4 ms polls, about 20 ms
             // of silence. A leading 0x00 byte is dropped.
-            while (cc < 5)
+            while (QuietChecks < 5)
             {
                 Thread.Sleep(4);
-                if (now != WCOM.BytesToRead)
+                if (LastNumBytes != WCOM.BytesToRead)
                 {
-                    cc = 0;
-                    now = WCOM.BytesToRead;
+                    QuietChecks = 0;
+                    LastNumBytes = WCOM.BytesToRead;
                     if (TWirelessModbusLog.Working)
                     {
                         TWirelessModbusLog.Current.Receive = ReceiveBuffer;
                         TWirelessModbusLog.Current.ReceivePack++;
                     }
                 }
-                else cc++;
+                else QuietChecks++;
             }
 
             byte[] buffer = new byte[WCOM.BytesToRead];
@@ -537,7 +537,7 @@ namespace WinRecorderStore.Modbus
                         }
                     }
                 }
-                catch (Exception ex)
+                catch
                 {
                 }
                 // Only one reply is handled per frame; NextStep then releases Polling to send the
@@ -573,31 +573,30 @@ namespace WinRecorderStore.Modbus
         /// <param name="Buffer">Buffer da Mensagem por referencia</param>
         public static void ModbusCRC(ref List<byte> Buffer)
         {
-            int crchi = 0xFFFF, crcfull = 0xFFFF;
+            int crc = 0xFFFF, crcfull = 0xFFFF;
             // This is CRC-16 as used by Modbus: it starts at 0xFFFF and uses the reflected
             // polynomial 0xA001 over every byte except the last two. The result goes into those
             // two bytes low byte first, so the caller must append two placeholder bytes. With only
             // the two placeholders, the loop does not run and FF FF is written.
             for (int i = 0; i < Buffer.Count - 2; i++)
             {
-                crchi = (int)(crcfull ^ Buffer[i]);
+                crc = crcfull ^ Buffer[i];
                 for (int j = 0; j < 8; j++)
                 {
-                    if ((crchi & 0x1) == 1)
+                    if ((crc & 0x1) == 1)
                     {
                         // Dividing a non-negative int by 2 is a one-bit right shift.
-                        crchi = (int)(crchi / 0x2);
-                        crchi = (int)(crchi ^ 0xA001);
+                        crc = crc / 0x2;
+                        crc = crc ^ 0xA001;
                     }
                     else
-                        crchi = (int)(crchi / 0x2);
+                        crc = crc / 0x2;
                 }
-                crcfull = crchi;
+                crcfull = crc;
             }
-            byte[] res = { 0x0, 0x0 };
             // GetBytes gives four bytes, low first on little-endian machines. The upper two are
             // zero because the CRC fits in 16 bits.
-            res = BitConverter.GetBytes(crchi);
+            byte[] res = BitConverter.GetBytes(crc);
             Buffer[Buffer.Count - 2] = res[0];
             Buffer[Buffer.Count - 1] = res[1];
         }
