@@ -4,7 +4,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using hpdf;
+using HPdf;
+using WinRecorderStore.Database;
 using WinRecorderStore.PDF;
 using WinRecorderStore.Multilanguage;
 using System.Diagnostics;
@@ -224,7 +225,7 @@ namespace WinRecorderStore
                     bolFirstPage = false;
                 }
 
-                Int32 NumDays = 0;
+                Int32 LastDay = 0;
 
                 //Header
 
@@ -283,45 +284,45 @@ namespace WinRecorderStore
                     startCols[Col] = xx;
                 }
 
-                // LineX is the legend baseline at y 40 and currX is its cursor. DrawLegendIcon
+                // LineY is the legend baseline at y 40 and currX is its cursor. DrawLegendIcon
                 // advances both and wraps to a row 10 lower.
-                float LineX = 40f, currX = XBorder;
-                TMultilanguageText txtDOOR0 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR0, "Text", 175);
-                DrawLegendIcon(pdf, page, imageAccord, txtDOOR0.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR1 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR1, "Text", 176);
-                DrawLegendIcon(pdf, page, imagePowerOn, txtDOOR1.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR2 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR2, "Text", 177);
-                DrawLegendIcon(pdf, page, imageOpenDoor, txtDOOR2.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR3 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR3, "Text", 178);
-                DrawLegendIcon(pdf, page, imageFaults, txtDOOR3.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR4 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR4, "Text", 179);
-                DrawLegendIcon(pdf, page, imageClock, txtDOOR4.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR5 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR5, "Text", 180);
-                DrawLegendIcon(pdf, page, imagePause, txtDOOR5.ToString(), ref currX, ref LineX);
-                TMultilanguageText txtDOOR6 = new TMultilanguageText();
-                Translate.CreateDataBinding(txtDOOR6, "Text", 181);
-                DrawLegendIcon(pdf, page, imagePlay, txtDOOR6.ToString(), ref currX, ref LineX);
+                float LineY = 40f, currX = XBorder;
+                TMultilanguageText txtLegend0 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend0, "Text", 175);
+                DrawLegendIcon(pdf, page, imageAccord, txtLegend0.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend1 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend1, "Text", 176);
+                DrawLegendIcon(pdf, page, imagePowerOn, txtLegend1.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend2 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend2, "Text", 177);
+                DrawLegendIcon(pdf, page, imageOpenDoor, txtLegend2.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend3 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend3, "Text", 178);
+                DrawLegendIcon(pdf, page, imageFaults, txtLegend3.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend4 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend4, "Text", 179);
+                DrawLegendIcon(pdf, page, imageClock, txtLegend4.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend5 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend5, "Text", 180);
+                DrawLegendIcon(pdf, page, imagePause, txtLegend5.ToString(), ref currX, ref LineY);
+                TMultilanguageText txtLegend6 = new TMultilanguageText();
+                Translate.CreateDataBinding(txtLegend6, "Text", 181);
+                DrawLegendIcon(pdf, page, imagePlay, txtLegend6.ToString(), ref currX, ref LineY);
 
-                // LineX is reused, first as y 50 for the alarm label, then as y 60 for the rule
+                // LineY is reused, first as y 50 for the alarm label, then as y 60 for the rule
                 // that is also the lowest row limit below.
-                LineX = 50f;
+                LineY = 50f;
                 TMultilanguageText txtALARM0 = new TMultilanguageText();
                 Translate.CreateDataBinding(txtALARM0, "Text", 182);
                 page.BeginText();
                 // Written in the regular 8-point font that DrawLegendIcon leaves set.
-                page.TextOut(XBorder, LineX, String.Format("{0}:", txtALARM0));
+                page.TextOut(XBorder, LineY, String.Format("{0}:", txtALARM0));
                 page.EndText();
-                LineX = 60f;
+                LineY = 60f;
                 page.SetLineWidth(1);
                 page.SetLineCap(HPdfLineCap.HPDF_ROUND_END);
-                page.MoveTo(XBorder, LineX);
-                page.LineTo(page.GetWidth() - XBorder, LineX);
+                page.MoveTo(XBorder, LineY);
+                page.LineTo(page.GetWidth() - XBorder, LineY);
                 page.Stroke();
 
                 page.SetFontAndSize(font, 8);
@@ -331,7 +332,7 @@ namespace WinRecorderStore
                     Boolean EvenRow = true;
                     // Rows step down 10 points from 75 below the top until the rule at y 60, then
                     // the next column starts.
-                    while (currY > LineX)
+                    while (currY > LineY)
                     {
                         DateTime currDate = Item.DVReport[CurrentReport].Date;
                         // Even rows get a gray band 10 high, starting 2 below the baseline to
@@ -345,19 +346,19 @@ namespace WinRecorderStore
                         }
 
                         page.SetRGBFill(0, 0, 0);
-                        // NumDays starts at 0 on each page and Day is never 0, so every page, and
+                        // LastDay starts at 0 on each page and Day is never 0, so every page, and
                         // every change of day of month, opens with a date banner row. A banner row
                         // consumes no reading: the index is not advanced and the same reading
                         // fills the next row.
-                        if (currDate.Day != NumDays)
+                        if (currDate.Day != LastDay)
                         {
                             String strData_Day = String.Format("--- {0} ---", currDate.ToShortDateString());
-                            float NumDaysWidth = page.TextWidth(strData_Day);
+                            float DayWidth = page.TextWidth(strData_Day);
                             page.BeginText();
                             page.SetFontAndSize(font_Bold, 9);
-                            page.TextOut(startCols[Col] + (tw - NumDaysWidth) / 2, currY, strData_Day);
+                            page.TextOut(startCols[Col] + (tw - DayWidth) / 2, currY, strData_Day);
                             page.EndText();
-                            NumDays = currDate.Day;
+                            LastDay = currDate.Day;
                             page.SetFontAndSize(font, 8);
                         }
                         else
@@ -373,11 +374,11 @@ namespace WinRecorderStore
                             // row.
                             switch (Item.DVReport[CurrentReport].Type)
                             {
-                                case 0://Analog
+                                case TTypeRecord.Measure://Analog
                                     String strPayLoad = Item.DVReport[CurrentReport].Data0DoubleString;
                                     // An alarmed value is printed bold red, then fill and font
                                     // return to black regular 8 so the next value is unaffected.
-                                    if (Convert.ToBoolean(Item.DVReport[CurrentReport].Data0Alarm) == true)
+                                    if (Item.DVReport[CurrentReport].Data0Alarm == true)
                                     {
                                         page.SetFontAndSize(font_Bold, 8);
                                         page.SetRGBFill(1.0f, 0.0f, 0.0f);
@@ -387,7 +388,7 @@ namespace WinRecorderStore
                                     page.SetFontAndSize(font, 8);
                                     colStart += colTmp1;
                                     strPayLoad = Item.DVReport[CurrentReport].Data1DoubleString;
-                                    if (Convert.ToBoolean(Item.DVReport[CurrentReport].Data1Alarm) == true)
+                                    if (Item.DVReport[CurrentReport].Data1Alarm == true)
                                     {
                                         page.SetFontAndSize(font_Bold, 8);
                                         page.SetRGBFill(1.0f, 0.0f, 0.0f);
@@ -397,7 +398,7 @@ namespace WinRecorderStore
                                     page.SetFontAndSize(font, 8);
                                     colStart += colTmp2;
                                     strPayLoad = Item.DVReport[CurrentReport].Data2DoubleString;
-                                    if (Convert.ToBoolean(Item.DVReport[CurrentReport].Data2Alarm) == true)
+                                    if (Item.DVReport[CurrentReport].Data2Alarm == true)
                                     {
                                         page.SetFontAndSize(font_Bold, 8);
                                         page.SetRGBFill(1.0f, 0.0f, 0.0f);
@@ -406,7 +407,7 @@ namespace WinRecorderStore
                                     page.SetRGBFill(0, 0, 0);
                                     page.SetFontAndSize(font, 8);
                                     break;
-                                case 2://Digital
+                                case TTypeRecord.Param://Digital
                                     // DrawImage is not allowed inside a text object, so the text
                                     // object opened for the time is closed here. It is reopened
                                     // afterwards so the shared EndText below stays balanced.
@@ -419,7 +420,7 @@ namespace WinRecorderStore
                                         case 12://Power
                                             if (EvenRow == true)
                                             {
-                                                if (Convert.ToInt16(Item.DVReport[CurrentReport].Data0) == 0)
+                                                if (Item.DVReport[CurrentReport].Data0 == 0)
                                                 {
                                                     page.DrawImage(imagePauseGray, colStart + (colTmp1 - 8) / 2, currY - 2, 8, 8);
                                                 }
@@ -430,7 +431,7 @@ namespace WinRecorderStore
                                             }
                                             else
                                             {
-                                                if (Convert.ToInt16(Item.DVReport[CurrentReport].Data0) == 0)
+                                                if (Item.DVReport[CurrentReport].Data0 == 0)
                                                 {
                                                     page.DrawImage(imagePause, colStart + (colTmp1 - 8) / 2, currY - 2, 8, 8);
                                                 }
@@ -445,7 +446,7 @@ namespace WinRecorderStore
                                             colStart = colStart + colTmp1;
                                             if (EvenRow == true)
                                             {
-                                                if (Convert.ToInt16(Item.DVReport[CurrentReport].Data0) == 0)
+                                                if (Item.DVReport[CurrentReport].Data0 == 0)
                                                 {
                                                     page.DrawImage(imagePauseGray, colStart + (colTmp2 - 8) / 2, currY - 1, 8, 8);
                                                 }
@@ -456,7 +457,7 @@ namespace WinRecorderStore
                                             }
                                             else
                                             {
-                                                if (Convert.ToInt16(Item.DVReport[CurrentReport].Data0) == 0)
+                                                if (Item.DVReport[CurrentReport].Data0 == 0)
                                                 {
                                                     page.DrawImage(imagePause, colStart + (colTmp2 - 8) / 2, currY - 1, 8, 8);
                                                 }
@@ -469,12 +470,12 @@ namespace WinRecorderStore
                                     }
                                     page.BeginText();
                                     break;
-                                case 1://Button
+                                case TTypeRecord.Alarm://Button
                                     // As with digital records, the text object is closed around
                                     // the icon. The default branch opens and closes its own text
                                     // object for the fallback text.
                                     page.EndText();
-                                    switch (Convert.ToInt16(Item.DVReport[CurrentReport].IDRecord))
+                                    switch (Item.DVReport[CurrentReport].IDRecord)
                                     {
                                         case 2://Accordatura
                                             if (EvenRow == true)
@@ -660,107 +661,106 @@ namespace WinRecorderStore
 
                     page.SetRGBFill(0, 0, 0);
                     page.BeginText();
-                    // Date goes through Convert.ToDateTime, so its value must convert to a date.
-                    DateTime currDate = Convert.ToDateTime(Item.DVAlarms[CurrentReport].Date);
+                    DateTime currDate = Item.DVAlarms[CurrentReport].Date;
                     page.TextOut(22, optY, currDate.ToShortDateString());
 
                     String strData_Hour = String.Format("{0:D2}.{1:D2}", currDate.Hour, currDate.Minute);
                     page.TextOut(XBorder + TW1 + (TW2H - page.TextWidth(strData_Hour)) / 2, optY, strData_Hour);
 
-                    TMultilanguageText txtSTRING = new TMultilanguageText();
+                    TMultilanguageText txtAlarmText = new TMultilanguageText();
                     Int16 payLoad = Item.DVAlarms[CurrentReport].Data0;
                     switch (Item.DVAlarms[CurrentReport].IDRecord)
                     {
                         case 0://Power Failure
-                            txtSTRING.Text = Translate.TXT188;
+                            txtAlarmText.Text = Translate.TXT188;
                             break;
                         case 1://Recording reset after power failure
-                            txtSTRING.Text = Translate.TXT189;
+                            txtAlarmText.Text = Translate.TXT189;
                             break;
                         case 2://Accordatura
-                            txtSTRING.Text = Translate.TXT190;
+                            txtAlarmText.Text = Translate.TXT190;
                             break;
                         case 3://Power
-                            txtSTRING.Text = Translate.TXT191;
+                            txtAlarmText.Text = Translate.TXT191;
                             break;
                         case 4://Open door
-                            txtSTRING.Text = Translate.TXT192;
+                            txtAlarmText.Text = Translate.TXT192;
                             break;
                         case 5://Fault Supply Hi
-                            txtSTRING.Text = Translate.TXT193;
+                            txtAlarmText.Text = Translate.TXT193;
                             break;
                         case 6://Fault Supply Low
-                            txtSTRING.Text = Translate.TXT194;
+                            txtAlarmText.Text = Translate.TXT194;
                             break;
                         case 7://Fault Printer
-                            txtSTRING.Text = Translate.TXT195;
+                            txtAlarmText.Text = Translate.TXT195;
                             break;
                         case 8://New Memory Floppy (Graphic PDS)
-                            txtSTRING.Text = Translate.TXT196;
+                            txtAlarmText.Text = Translate.TXT196;
                             break;
                         case 9://Erasing floppy disk (Graphic PDS)
-                            txtSTRING.Text = Translate.TXT197;
+                            txtAlarmText.Text = Translate.TXT197;
                             break;
                         case 10://Y1= Auto  (Graphic PDS    152* - Backup log to local disk)
-                            txtSTRING.Text = Translate.TXT198;
+                            txtAlarmText.Text = Translate.TXT198;
                             break;
                         case 11://Y2= Manual (Graphic PDS    153* - Local storage of recent data ST=Started)
-                            txtSTRING.Text = Translate.TXT199;
+                            txtAlarmText.Text = Translate.TXT199;
                             break;
                         case 12://Power
-                            txtSTRING.Text = Translate.TXT200;
+                            txtAlarmText.Text = Translate.TXT200;
                             break;
                         case 13://Power
-                            txtSTRING.Text = Translate.TXT201;
+                            txtAlarmText.Text = Translate.TXT201;
                             break;
                         case 14://Fault Supply Hi
-                            txtSTRING.Text = Translate.TXT202;
+                            txtAlarmText.Text = Translate.TXT202;
                             break;
                         case 15://Fault Supply Low
-                            txtSTRING.Text = Translate.TXT203;
+                            txtAlarmText.Text = Translate.TXT203;
                             break;
                         case 16://ClockSetting
                             // For ID 16 the payload picks between two texts, and the status column
                             // is left empty. ID 17 and unlisted IDs get the default text.
                             if (payLoad == 0)
                             {
-                                txtSTRING.Text = Translate.TXT204;
+                                txtAlarmText.Text = Translate.TXT204;
                             }
                             else
                             {
-                                txtSTRING.Text = Translate.TXT205;
+                                txtAlarmText.Text = Translate.TXT205;
                             }
                             break;
                         case 18://Fault Supply Hi
-                            txtSTRING.Text = Translate.TXT206;
+                            txtAlarmText.Text = Translate.TXT206;
                             break;
                         case 19://Fault Supply Low
-                            txtSTRING.Text = Translate.TXT207;
+                            txtAlarmText.Text = Translate.TXT207;
                             break;
                         case 20://Fault Supply Low
-                            txtSTRING.Text = Translate.TXT208;
+                            txtAlarmText.Text = Translate.TXT208;
                             break;
                         default:
-                            txtSTRING.Text = Translate.TXT209;
+                            txtAlarmText.Text = Translate.TXT209;
                             break;
                     }
 
-                    page.TextOut(XBorder + TW1 + TW2, optY, txtSTRING.ToString());
+                    page.TextOut(XBorder + TW1 + TW2, optY, txtAlarmText.ToString());
 
-                    TMultilanguageText txtSTRING2 = new TMultilanguageText();                        
+                    TMultilanguageText txtAlarmState = new TMultilanguageText();                        
                     if (Item.DVAlarms[CurrentReport].IDRecord != 16)
                     {
                         // For every ID except 16, the status column shows one text for payload 0
                         // and another for any other value.
                         if (payLoad == 0)
                         {
-                            txtSTRING2.Text = Translate.TXT210;
+                            txtAlarmState.Text = Translate.TXT210;
                         }
                         else
                         {
-                            txtSTRING2.Text = Translate.TXT211;
+                            txtAlarmState.Text = Translate.TXT211;
                         }
-                        page.TextOut(XBorder + TW1 + TW2 + TW3 + ((TW4 - page.TextWidth(txtSTRING2.ToString())) / 2), optY, txtSTRING2.ToString());
+                        page.TextOut(XBorder + TW1 + TW2 + TW3 + ((TW4 - page.TextWidth(txtAlarmState.ToString())) / 2), optY, txtAlarmState.ToString());
                     }
                     page.EndText();
 
@@ -800,25 +800,26 @@ namespace WinRecorderStore
 
             HPdfImage gImg = pdf.LoadPngImageFromFile(TempChartImage);
 
-            float X = (float)gImg.GetWidth();
-            float Y = (float)gImg.GetHeight();
+            float ImgWidth = gImg.GetWidth();
+            float ImgHeight = gImg.GetHeight();
 
             float angle = Convert.ToSingle(Math.PI / 2);
             // GSave and GRestore confine the rotation to the chart, so the footer rule and the
             // page-number text added later use the normal coordinates.
             page.GSave();
 
-            // With angle π/2 the matrix is about [0, X, -Y, 0, W-20, 60]. The unit-square image
-            // maps (u,v) to (W-20 - Y·v, 60 + X·u), so the chart turns 90° counterclockwise at one
-            // point per pixel. Its width runs up from the footer rule and its height extends left
-            // from the right margin. For example, a 700×500 PNG on a 595-wide page spans y 60 to
-            // 760 and x 75 to 575; a larger image runs off the page.
-            page.Concat(Convert.ToSingle(X * Math.Cos(angle)),
-                        Convert.ToSingle(X * Math.Sin(angle)),
-                        Convert.ToSingle(Y * - Math.Sin(angle)),
-                        Convert.ToSingle(Y * Math.Cos(angle)),
-                        Convert.ToSingle(page.GetWidth() - XBorder),
-                        Convert.ToSingle(XBorder + 40));
+            // With angle π/2 the matrix is about [0, ImgWidth, -ImgHeight, 0, W-20, 60]. The
+            // unit-square image maps (u,v) to (W-20 - ImgHeight·v, 60 + ImgWidth·u), so the chart
+            // turns 90° counterclockwise at one point per pixel. Its width runs up from the footer
+            // rule and its height extends left from the right margin. For example, a 700×500 PNG
+            // on a 595-wide page spans y 60 to 760 and x 75 to 575; a larger image runs off the
+            // page.
+            page.Concat(Convert.ToSingle(ImgWidth * Math.Cos(angle)),
+                        Convert.ToSingle(ImgWidth * Math.Sin(angle)),
+                        Convert.ToSingle(ImgHeight * - Math.Sin(angle)),
+                        Convert.ToSingle(ImgHeight * Math.Cos(angle)),
+                        page.GetWidth() - XBorder,
+                        XBorder + 40);
 
             page.ExecuteXObject(gImg);
 
@@ -861,17 +862,17 @@ namespace WinRecorderStore
 
                 gImg = pdf.LoadPngImageFromFile(HumChartImage);
 
-                X = (float)gImg.GetWidth();
-                Y = (float)gImg.GetHeight();
+                ImgWidth = gImg.GetWidth();
+                ImgHeight = gImg.GetHeight();
 
                 page.GSave();
 
-                page.Concat(Convert.ToSingle(X * Math.Cos(angle)),
-                            Convert.ToSingle(X * Math.Sin(angle)),
-                            Convert.ToSingle(Y * -Math.Sin(angle)),
-                            Convert.ToSingle(Y * Math.Cos(angle)),
-                            Convert.ToSingle(page.GetWidth() - XBorder),
-                            Convert.ToSingle(XBorder + 40));
+                page.Concat(Convert.ToSingle(ImgWidth * Math.Cos(angle)),
+                            Convert.ToSingle(ImgWidth * Math.Sin(angle)),
+                            Convert.ToSingle(ImgHeight * -Math.Sin(angle)),
+                            Convert.ToSingle(ImgHeight * Math.Cos(angle)),
+                            page.GetWidth() - XBorder,
+                            XBorder + 40);
 
                 page.ExecuteXObject(gImg);
 
@@ -949,24 +950,24 @@ namespace WinRecorderStore
 
             page.SetFontAndSize(Font, 8);
 
-            String strDoor = String.Format("= {0}", Text);
+            String strLegend = String.Format("= {0}", Text);
 
-            float currX1 = X + 24 + page.TextWidth(strDoor);
+            float currX1 = X + 24 + page.TextWidth(strLegend);
             if (currX1 >= page.GetWidth() - XBorder)
             {
                 X = XBorder;
                 Y -= 10;
                 page.DrawImage(Image, X, Y - 1, 8, 8);
                 page.BeginText();
-                page.TextOut(X + 10, Y, strDoor);
+                page.TextOut(X + 10, Y, strLegend);
                 page.EndText();
-                X += 24 + page.TextWidth(strDoor);
+                X += 24 + page.TextWidth(strLegend);
                 return;
             }
 
             page.DrawImage(Image, X, Y - 1, 8, 8);
             page.BeginText();
-            page.TextOut(X + 10, Y, strDoor);
+            page.TextOut(X + 10, Y, strLegend);
             page.EndText();
 
             X = currX1;

@@ -8,7 +8,7 @@ using PdfSharp.Drawing;
 using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 
-namespace hpdf
+namespace HPdf
 {
     public enum HPdfPageMode
     {
