@@ -129,10 +129,10 @@ namespace WinRecorderStore
                     // picks the files back out by name and extension.
                     using (ZipStorer Backup = ZipStorer.Create(dlg.FileName, "WinRecorderStoreBackup"))
                     {
-                        string ExamplePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Setup.xml";
-                        if (File.Exists(ExamplePath) == true)
+                        string SetupPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + MyApplication.CommonFileFolder + "Setup.xml";
+                        if (File.Exists(SetupPath) == true)
                         {
-                            Backup.AddFile(ZipStorer.Compression.Deflate, ExamplePath, Path.GetFileName(ExamplePath), "");
+                            Backup.AddFile(ZipStorer.Compression.Deflate, SetupPath, Path.GetFileName(SetupPath), "");
                         }
 
                         //Prendo tutti i file
@@ -320,13 +320,13 @@ namespace WinRecorderStore
                             SavePath = Browser.SelectedPath + @"\";
 
                             int FileIndex = 0;
-                            string NewFName = FName;
+                            string BaseFName = FName;
                             // If the name is taken, this tries X[1].zip, X[2].zip and so on.
-                            // NewFName keeps the bare name so the suffixes don't pile up into
+                            // BaseFName keeps the bare name so the suffixes don't pile up into
                             // X[1][2].
                             while (System.IO.File.Exists(SavePath + FName + ".zip") == true)
                             {
-                                FName = string.Format("{0}[{1}]", NewFName, ++FileIndex);
+                                FName = string.Format("{0}[{1}]", BaseFName, ++FileIndex);
                             }
                             FName += ".zip";
 
@@ -334,11 +334,11 @@ namespace WinRecorderStore
                             // removed below is still held in this zip.
                             using (ZipStorer Backup = ZipStorer.Create(SavePath + FName, "WinRecorderStoreBackup"))
                             {
-                                string ExamplePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + 
+                                string SetupPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + 
                                     MyApplication.CommonFileFolder + "Setup.xml";
-                                if (File.Exists(ExamplePath) == true)
+                                if (File.Exists(SetupPath) == true)
                                 {
-                                    Backup.AddFile(ZipStorer.Compression.Deflate, ExamplePath, Path.GetFileName(ExamplePath), "");
+                                    Backup.AddFile(ZipStorer.Compression.Deflate, SetupPath, Path.GetFileName(SetupPath), "");
                                 }
 
                                 //Prendo tutti i file
@@ -406,7 +406,7 @@ namespace WinRecorderStore
                             {
                                 // CopyToDataTable throws on an empty source, which the Count check
                                 // above rules out.
-                                DT = DateRow.CopyToDataTable(); ;
+                                DT = DateRow.CopyToDataTable();
                                 
                                 Item.MinArchive = Convert.ToDateTime(DT.Rows[DT.Rows.Count - 1]["StartDate"].ToString().Replace('.', ':'));
                                 Item.MaxArchive = DPStart.SelectedDate.Value;
@@ -474,44 +474,44 @@ namespace WinRecorderStore
             //Inizializzo temp chart T e H (chart da inserire nel report pdf)
             //*.png
 
-            Grid TempTempTemperatureChart = new Grid();
-            TempTempTemperatureChart.Background = System.Windows.Media.Brushes.White;
-            UIHaccpChart TempTempTemperaturePropControl = new UIHaccpChart();
-            TempTempTemperatureChart.Children.Add(TempTempTemperaturePropControl);
+            Grid GridTemp = new Grid();
+            GridTemp.Background = System.Windows.Media.Brushes.White;
+            UIHaccpChart UIChartTemp = new UIHaccpChart();
+            GridTemp.Children.Add(UIChartTemp);
             // The chart size is fixed at 730 x 540. ToImageSource renders at 96 DPI, so the PNG is
             // exactly 730 x 540 pixels.
-            TempTempTemperatureChart.Height = 540;
-            TempTempTemperatureChart.Width = 730;
-            TempTempTemperatureChart.Arrange(new Rect(new Size(TempTempTemperatureChart.Width, TempTempTemperatureChart.Height)));
-            TempTempTemperaturePropControl.XYLineChart.SetColors(Colors.Silver, Colors.Black);
-            TempTempTemperaturePropControl.XYLineChart.SubNotes = new string[1];
+            GridTemp.Height = 540;
+            GridTemp.Width = 730;
+            GridTemp.Arrange(new Rect(new Size(GridTemp.Width, GridTemp.Height)));
+            UIChartTemp.XYLineChart.SetColors(Colors.Silver, Colors.Black);
+            UIChartTemp.XYLineChart.SubNotes = new string[1];
 
             //-------------------------------------------
 
-            Grid TempTempHumidityChart = new Grid();
-            TempTempHumidityChart.Background = System.Windows.Media.Brushes.White;
-            UIHaccpChart TempTempHumidityPropControl = new UIHaccpChart();
-            TempTempHumidityChart.Children.Add(TempTempHumidityPropControl);
-            TempTempHumidityChart.Height = 540;
-            TempTempHumidityChart.Width = 730;
-            TempTempHumidityChart.Arrange(new Rect(new Size(TempTempTemperatureChart.Width, TempTempTemperatureChart.Height)));
-            TempTempHumidityPropControl.XYLineChart.SetColors(Colors.Silver, Colors.Black);
-            TempTempHumidityPropControl.XYLineChart.SubNotes = new string[1];
+            Grid GridHumidity = new Grid();
+            GridHumidity.Background = System.Windows.Media.Brushes.White;
+            UIHaccpChart UIChartHumidity = new UIHaccpChart();
+            GridHumidity.Children.Add(UIChartHumidity);
+            GridHumidity.Height = 540;
+            GridHumidity.Width = 730;
+            GridHumidity.Arrange(new Rect(new Size(GridTemp.Width, GridTemp.Height)));
+            UIChartHumidity.XYLineChart.SetColors(Colors.Silver, Colors.Black);
+            UIChartHumidity.XYLineChart.SubNotes = new string[1];
 
             //Disegno i grafici prima di salvare su png
-            DrawCharts(ref TempTempTemperaturePropControl, ref TempTempHumidityPropControl);
+            DrawCharts(ref UIChartTemp, ref UIChartHumidity);
 
             // Layout is refreshed after DrawCharts has filled the primitives, so the render
             // includes them.
-            TempTempTemperatureChart.UpdateLayout();
-            TempTempHumidityChart.UpdateLayout();
+            GridTemp.UpdateLayout();
+            GridHumidity.UpdateLayout();
 
             //--------------------------------------------
             //Salvo le temp chart in png
 
             //Temperatura
             PngBitmapEncoder BitmapEncoder = new PngBitmapEncoder();
-            BitmapEncoder.Frames.Add(BitmapFrame.Create(ToImageSource(TempTempTemperatureChart) as RenderTargetBitmap));
+            BitmapEncoder.Frames.Add(BitmapFrame.Create(ToImageSource(GridTemp) as RenderTargetBitmap));
             string FilePath = string.Format("{0}.png", System.IO.Path.GetTempFileName());
             using (FileStream Stream = new FileStream(FilePath, FileMode.Create, FileAccess.Write))
             {
@@ -523,10 +523,10 @@ namespace WinRecorderStore
             string FilePath1 = String.Empty;
             // DrawCharts hides the humidity chart when no humidity sample exists. In that case
             // FilePath1 stays empty and no humidity PNG is made.
-            if (TempTempHumidityPropControl.Visibility != Visibility.Hidden)
+            if (UIChartHumidity.Visibility != Visibility.Hidden)
             {
                 BitmapEncoder = new PngBitmapEncoder();
-                BitmapEncoder.Frames.Add(BitmapFrame.Create(ToImageSource(TempTempHumidityChart) as RenderTargetBitmap));
+                BitmapEncoder.Frames.Add(BitmapFrame.Create(ToImageSource(GridHumidity) as RenderTargetBitmap));
                 FilePath1 = string.Format("{0}.png", System.IO.Path.GetTempFileName());
                 using (FileStream Stream = new FileStream(FilePath1, FileMode.Create, FileAccess.Write))
                 {
@@ -563,11 +563,11 @@ namespace WinRecorderStore
             // '/' in the dates and ':' in the header (for example "ID[3]: name") are replaced
             // because neither is allowed in a file name.
             PdfFName = SavePath + PdfFName.Replace(':', '_');
-            string NewPdfFName = PdfFName;
+            string BasePdfFName = PdfFName;
             // As with the zip, the first free name among X.pdf, X[1].pdf and so on is used.
             while (System.IO.File.Exists(PdfFName + ".pdf") == true)
             {
-                PdfFName = string.Format("{0}[{1}]", NewPdfFName, ++FileIndex);
+                PdfFName = string.Format("{0}[{1}]", BasePdfFName, ++FileIndex);
             }
             PdfFName += ".pdf";
 
@@ -670,7 +670,7 @@ namespace WinRecorderStore
             foreach (TDBRecords Rec in CurrentItem.DVMeasures)
             {
                 double MeasureLocal = 0;
-                double Range = Convert.ToDouble(Convert.ToDouble(Rec.OffsetDate) - OffsetDate);
+                double Range = Convert.ToDouble(Rec.OffsetDate) - OffsetDate;
 
                 //--------------------------------------
                 //Disegno curva temperatura T1
@@ -753,7 +753,7 @@ namespace WinRecorderStore
             foreach (TDBRecords Rec in CurrentItem.DVLimits)
             {
                 MeasureLocalStart = 0;
-                RangeStart = Convert.ToDouble(Convert.ToDouble(Rec.OffsetDate) - OffsetDate);
+                RangeStart = Convert.ToDouble(Rec.OffsetDate) - OffsetDate;
                 if (RangeStart > MeasureRangeCurrentDate)
                 {
                     RangeStart = MeasureRangeCurrentDate;

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using WinRecorderStore.Multilanguage;
 using WinRecorderStore.Database;
+using WinRecorderStore.Modbus;
 using IHaccpChart;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
@@ -26,8 +27,8 @@ namespace WinRecorderStore {
             // The Parameters tab is shown only for Network devices. Among those, the two listed
             // model IDs hide the stored-parameters tab.
             if(Item.DeviceType != TTreViewItemType.Network) TIParameters.Visibility = Visibility.Collapsed;
-            else switch (Item.ModelID) {
-                    case 12288: case 12289: TIParametersStore.Visibility = Visibility.Collapsed; break;
+            else switch ((TModbusModels)Item.ModelID) {
+                    case TModbusModels.MultyChannel1_3_4: case TModbusModels.MultyChannel2_5_6: TIParametersStore.Visibility = Visibility.Collapsed; break;
                 }
             this.ArchivePanel.LoadArchive(Item);
 
@@ -188,33 +189,32 @@ namespace WinRecorderStore {
             // X values are minutes relative to the first measure, so the plot starts at 0.
             // OffsetDate 1000 and 1010 become x = 0 and x = 10.
             double Offset = Convert.ToDouble(Item.DVMeasures[0].OffsetDate);
-            bool A = false, B = false, C = false;
+            bool T1 = false, T2 = false, Hr = false;
             double TempValueT1 = 0, TempValueT2 = 0, TempValueHr = 0;
             foreach(TDBRecords row in Item.DVMeasures) {
                 double Value = 0;
-                double TempTime = Convert.ToDouble(Convert.ToDouble(row.OffsetDate) - Offset);
+                double TempTime = Convert.ToDouble(row.OffsetDate) - Offset;
                 // A value of -32768 is not taken as a sample. The last valid value, or 0 before
-                // the first one, is repeated so each row still adds one point. A, B and C record
+                // the first one, is repeated so each row still adds one point. T1, T2 and Hr record
                 // whether the channel had any valid sample at all.
-                if(row.Data0 != -32768) { A = true; Value = row.Data0Double; TempValueT1 = Value; } // Temperatura 1
+                if(row.Data0 != -32768) { T1 = true; Value = row.Data0Double; TempValueT1 = Value; } // Temperatura 1
                 ChartValues[0].AddPoint(new Point(TempTime, TempValueT1));
-                if(row.Data1 != -32768) { B = true; Value = row.Data1Double; TempValueT2 = Value; }// Temperatura 2
+                if(row.Data1 != -32768) { T2 = true; Value = row.Data1Double; TempValueT2 = Value; }// Temperatura 2
                 ChartValues[1].AddPoint(new Point(TempTime, TempValueT2));
-                if(row.Data2 != -32768) { C = true; Value = row.Data2Double; TempValueHr = Value; } // Humidity
+                if(row.Data2 != -32768) { Hr = true; Value = row.Data2Double; TempValueHr = Value; } // Humidity
                 ChartValues[2].AddPoint(new Point(TempTime, TempValueHr));
             }
-            ChartPrimitive[] ChartPoints;
-            ChartPoints = new ChartPrimitive[6];
+            ChartPrimitive[] ChartLimits = new ChartPrimitive[6];
             for(int I = 0; I < 6; I++) {
-                ChartPoints[I] = new ChartPrimitive { ShowInLegend = false, Filled = false, Dashed = true, LineThickness = 2 };
+                ChartLimits[I] = new ChartPrimitive { ShowInLegend = false, Filled = false, Dashed = true, LineThickness = 2 };
             }
 
-            ChartPoints[0].Color = Color.FromArgb(187, 0x00, 0xff, 0x00);
-            ChartPoints[1].Color = Color.FromArgb(187, 0x00, 0xff, 0x00);
-            ChartPoints[2].Color = Color.FromArgb(187, 0xff, 0xff, 0x00);
-            ChartPoints[3].Color = Color.FromArgb(187, 0xff, 0xff, 0x00);
-            ChartPoints[4].Color = Color.FromArgb(187, 0x00, 0xff, 0xff);
-            ChartPoints[5].Color = Color.FromArgb(187, 0x00, 0xff, 0xff);
+            ChartLimits[0].Color = Color.FromArgb(187, 0x00, 0xff, 0x00);
+            ChartLimits[1].Color = Color.FromArgb(187, 0x00, 0xff, 0x00);
+            ChartLimits[2].Color = Color.FromArgb(187, 0xff, 0xff, 0x00);
+            ChartLimits[3].Color = Color.FromArgb(187, 0xff, 0xff, 0x00);
+            ChartLimits[4].Color = Color.FromArgb(187, 0x00, 0xff, 0xff);
+            ChartLimits[5].Color = Color.FromArgb(187, 0x00, 0xff, 0xff);
 
 
             bool[] FlagsStart = new bool[6];
@@ -225,10 +225,10 @@ namespace WinRecorderStore {
             double DtMax = Item.Stop.Subtract(TimeZoneInfo.ConvertTime(new DateTime(2000, 01, 01, 00, 00, 00), TimeZoneInfo.Utc)).TotalMinutes - Offset;
             foreach(TDBRecords row in Item.DVLimits) {
                 double Value = 0;
-                double TempTime = Convert.ToDouble(Convert.ToDouble(row.OffsetDate) - Offset);
+                double TempTime = Convert.ToDouble(row.OffsetDate) - Offset;
                 if(TempTime > DtMax) TempTime = DtMax;
                 Value = row.Data0Double;
-                // Limit records map to ChartPoints by IDRecord minus 64. IDRecord must lie in
+                // Limit records map to ChartLimits by IDRecord minus 64. IDRecord must lie in
                 // 64..69, where each pair is the low and high limit of T1, T2 and Hr in turn, or
                 // the array index throws.
                 int nChart = row.IDRecord - 64;
@@ -236,25 +236,25 @@ namespace WinRecorderStore {
                 // 0, and every later one first repeats its value at the previous record's time.
                 // Records (10, 5) and (30, 8) give points (0,5), (10,5), (10,8), (30,8).
                 if(!FlagsStart[nChart]) {
-                    ChartPoints[nChart].AddPoint(new Point(0, Value));
+                    ChartLimits[nChart].AddPoint(new Point(0, Value));
                     FlagsStart[nChart] = true;
-                }else ChartPoints[nChart].AddPoint(new Point(LastDt[nChart], Value));
-                ChartPoints[nChart].AddPoint(new Point(TempTime, Value)); 
+                }else ChartLimits[nChart].AddPoint(new Point(LastDt[nChart], Value));
+                ChartLimits[nChart].AddPoint(new Point(TempTime, Value)); 
                 LastDt[nChart] = TempTime;
             }
-            if(B) {           // Carica punti grafico temperatura 2
+            if(T2) {           // Carica punti grafico temperatura 2
                 if(Item.T2LimitChart) {
-                    TemperatureChart.XYLineChart.Primitives.Add(ChartPoints[2]);
-                    TemperatureChart.XYLineChart.Primitives.Add(ChartPoints[3]);
+                    TemperatureChart.XYLineChart.Primitives.Add(ChartLimits[2]);
+                    TemperatureChart.XYLineChart.Primitives.Add(ChartLimits[3]);
                 }
                 if(Item.T2Chart) {
                     TemperatureChart.XYLineChart.Primitives.Add(ChartValues[1]);
                 }
             }
-            if(A) {              // Carica punti grafco temperatura 1
+            if(T1) {              // Carica punti grafco temperatura 1
                 if(Item.T1LimitChart) {
-                    TemperatureChart.XYLineChart.Primitives.Add(ChartPoints[0]);
-                    TemperatureChart.XYLineChart.Primitives.Add(ChartPoints[1]);
+                    TemperatureChart.XYLineChart.Primitives.Add(ChartLimits[0]);
+                    TemperatureChart.XYLineChart.Primitives.Add(ChartLimits[1]);
                 }
                 if(Item.T1Chart) {
                     TemperatureChart.XYLineChart.Primitives.Add(ChartValues[0]);
@@ -262,7 +262,7 @@ namespace WinRecorderStore {
             }
             // The temperature chart stays visible only if an enabled channel has valid data.
             // Enabled limits alone do not keep it shown.
-            bool TemperatureHidden = (!Item.T1Chart || !A) && (!Item.T2Chart || !B);
+            bool TemperatureHidden = (!Item.T1Chart || !T1) && (!Item.T2Chart || !T2);
             if(TemperatureHidden) {
                 if(TemperatureChart.Visibility != Visibility.Hidden) {
                     TemperatureChart.Visibility = Visibility.Hidden;
@@ -280,10 +280,10 @@ namespace WinRecorderStore {
             TemperatureChart.XYLineChart.Title = Item.Description;
             TemperatureChart.XYLineChart.YAxisLabel = "°C";
 
-            if(C) {
+            if(Hr) {
                 if(Item.HrLimitChart) {
-                    HumidityChart.XYLineChart.Primitives.Add(ChartPoints[4]);
-                    HumidityChart.XYLineChart.Primitives.Add(ChartPoints[5]);
+                    HumidityChart.XYLineChart.Primitives.Add(ChartLimits[4]);
+                    HumidityChart.XYLineChart.Primitives.Add(ChartLimits[5]);
                 }
                 if(Item.HrChart) HumidityChart.XYLineChart.Primitives.Add(ChartValues[2]);
                 HumidityChart.XYLineChart.RedrawPlotLines();
@@ -299,7 +299,7 @@ namespace WinRecorderStore {
             }
             // This runs after the block above and overrides it. The humidity chart is hidden
             // whenever the Hr line is off, even if its limits are on.
-            if(!C||!Item.HrChart) {                 // Nasconde grafico umidità
+            if(!Hr||!Item.HrChart) {                 // Nasconde grafico umidità
                 HumidityChart.Visibility = Visibility.Hidden;
                 if(OnScreen) {
                     GdChart.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
