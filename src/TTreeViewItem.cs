@@ -92,7 +92,6 @@ namespace WinRecorderStore
             };
             Items = new ObservableCollection<TTreeViewItem>();
             Items.CollectionChanged += Items_CollectionChanged;
-            var bic = new ImageSourceConverter();
 
             ModbusAddress = 0;
             HeightIcon = 40;
@@ -439,22 +438,22 @@ namespace WinRecorderStore
 
         private int _DeviceStatus;
         /// <summary>
-        /// Status 2 is the one that disables the node. Leaving it shows an info message, and every
-        /// assignment of 2 stamps OffLineTime with the current time, even when the status was
-        /// already 2.
+        /// OFFLine is the status that disables the node. Leaving it shows an info message, and
+        /// every assignment of OFFLine stamps OffLineTime with the current time, even when the
+        /// status was already OFFLine.
         /// </summary>
         public int DeviceStatus
         {
             set
             {
-                if (_DeviceStatus == 2 && value != 2)
+                if (_DeviceStatus == EDeviceStatus.OFFLine && value != EDeviceStatus.OFFLine)
                 {
                     WRSMessageBox.Show(EEventlog.Info, Translate.TXT328, Description, Description);
                 }
 
                 _DeviceStatus = value;
 
-                if (_DeviceStatus == 2)
+                if (_DeviceStatus == EDeviceStatus.OFFLine)
                 {
                     OffLineTime = DateTime.Now;
                 } 
@@ -485,8 +484,8 @@ namespace WinRecorderStore
         {
             set { }
 
-            // The node is enabled only when the status is not 2 and no requests are waiting.
-            get { return _DeviceStatus != 2 && !WaitingProcessRequests; }
+            // The node is enabled only when the status is not OFFLine and no requests are waiting.
+            get { return _DeviceStatus != EDeviceStatus.OFFLine && !WaitingProcessRequests; }
         }
 
         private byte _DoorOpenState;
@@ -570,7 +569,7 @@ namespace WinRecorderStore
             get
             {
                 // Readings are held in tenths. For example 253 gives "25.3" and -5 gives "-0.5".
-                return ((double)(Temperature1 / 10.0)).ToString("#0.0");
+                return (Temperature1 / 10.0).ToString("#0.0");
             }
         }
 
@@ -598,7 +597,7 @@ namespace WinRecorderStore
 
             get
             {
-                return ((double)(Temperature2 / 10.0)).ToString("#0.0");
+                return (Temperature2 / 10.0).ToString("#0.0");
             }
         }
 
@@ -627,7 +626,7 @@ namespace WinRecorderStore
 
             get
             {
-                return ((double)(Humidity / 10.0)).ToString("#0.0");
+                return (Humidity / 10.0).ToString("#0.0");
             }
         }
 

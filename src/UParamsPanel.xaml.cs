@@ -39,8 +39,8 @@ namespace WinRecorderStore
                     // parameters that get no row.
                     p.NewValue = p.ActualValue;
 
-                    // Only parameters whose Visible equals 0 get a row.
-                    if (p.Visible == 0)
+                    // Only visible parameters get a row.
+                    if (p.Visible == Visibility.Visible)
                     {
                         RowDefinition rd = new RowDefinition();
                         rd.Height = GridLength.Auto;

@@ -344,7 +344,7 @@ namespace WinRecorderStore
 						// Stays as AppStarting until MyApplication.MYCursor is changed, because
 						// each tick reapplies it.
 						MyApplication.MYCursor = Cursors.AppStarting;
-						Cursor = Cursor = Cursors.AppStarting;
+						Cursor = Cursors.AppStarting;
 
 						tmpItem.NeedToRefresh = true;
 						tmpItem.RefreshDataViews();

@@ -44,11 +44,11 @@ namespace WinRecorderStore
             // the ellipse unfilled.
             if ((byte)e.NewValue == 1)
             {
-                u.Ellipse1Background.Fill = (Brush)u.SecondColor;
+                u.Ellipse1Background.Fill = u.SecondColor;
             }
             else
             {
-                u.Ellipse1Background.Fill = (Brush)u.FirstColor;
+                u.Ellipse1Background.Fill = u.FirstColor;
             }
         }
         public byte Status
@@ -68,11 +68,11 @@ namespace WinRecorderStore
         {
             if (Status == 1)
             {
-                Ellipse1Background.Fill = (Brush)SecondColor;
+                Ellipse1Background.Fill = SecondColor;
             }
             else
             {
-                Ellipse1Background.Fill = (Brush)FirstColor;
+                Ellipse1Background.Fill = FirstColor;
             }
         }
     }

@@ -38,11 +38,11 @@ namespace WinRecorderStore.Database
                 DSEventLog.Clear();
                 if (File.Exists(FileName))
                 {
-                    TFileDatabase File = new TFileDatabase();
-                    File.Load(FileName);
-                    File.XMLDatabase.Position = 0;
-                    DSEventLog.ReadXml(File.XMLDatabase);
-                    File.Close();
+                    TFileDatabase DBFile = new TFileDatabase();
+                    DBFile.Load(FileName);
+                    DBFile.XMLDatabase.Position = 0;
+                    DSEventLog.ReadXml(DBFile.XMLDatabase);
+                    DBFile.Close();
                 }
             }
         }
@@ -52,10 +52,10 @@ namespace WinRecorderStore.Database
             lock (DSEventLog)
             {
                 DSEventLog.Tables[0].Rows.Add(null, (byte)Type, DateTime.Now, Source, Description);
-                TFileDatabase File = new TFileDatabase();
-                DSEventLog.WriteXml(File.XMLDatabase);
-                File.Save(FileName);
-                File.Close();
+                TFileDatabase DBFile = new TFileDatabase();
+                DSEventLog.WriteXml(DBFile.XMLDatabase);
+                DBFile.Save(FileName);
+                DBFile.Close();
             }
         }
     }

@@ -27,17 +27,17 @@ namespace WinRecorderStore.Database
                 // Rewinds so the whole stream is encoded, whatever the current position.
                 XMLDatabase.Flush();
                 XMLDatabase.Position = 0;
-                byte[] compressedData = new byte[XMLDatabase.Length];
-                XMLDatabase.Read(compressedData, 0, compressedData.Length);
-                return Convert.ToBase64String(compressedData);
+                byte[] Data = new byte[XMLDatabase.Length];
+                XMLDatabase.Read(Data, 0, Data.Length);
+                return Convert.ToBase64String(Data);
             }
 
             set
             {
                 // Writes at the current position, so this only replaces the content when the
                 // stream is empty, as after the constructor.
-                byte[] decompressedData = Convert.FromBase64String(value);
-                XMLDatabase.Write(decompressedData, 0, decompressedData.Length);
+                byte[] Data = Convert.FromBase64String(value);
+                XMLDatabase.Write(Data, 0, Data.Length);
                 XMLDatabase.Flush();
                 // Rewound so Load can copy the content from the start.
                 XMLDatabase.Position = 0;
@@ -49,8 +49,8 @@ namespace WinRecorderStore.Database
             // FileMode.Create overwrites any existing file.
             using (FileStream fStream = new FileStream(FileName, FileMode.Create, FileAccess.Write))
             {
-                System.Xml.Serialization.XmlSerializer stxl = new System.Xml.Serialization.XmlSerializer(typeof(TFileDatabase));
-                stxl.Serialize(fStream, this);
+                System.Xml.Serialization.XmlSerializer Serializer = new System.Xml.Serialization.XmlSerializer(typeof(TFileDatabase));
+                Serializer.Serialize(fStream, this);
             };
             // Runs after the using block, so the file is already closed.
             MyApplication.SharedFile(FileName);
@@ -60,14 +60,14 @@ namespace WinRecorderStore.Database
         {
             using (FileStream fStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
             {
-                System.Xml.Serialization.XmlSerializer stxl = new System.Xml.Serialization.XmlSerializer(typeof(TFileDatabase));
+                System.Xml.Serialization.XmlSerializer Serializer = new System.Xml.Serialization.XmlSerializer(typeof(TFileDatabase));
                 System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
                 // DTDs are refused and no external resources are resolved while reading the file.
                 settings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
                 using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fStream, settings))
                 {
-                    TFileDatabase p = stxl.Deserialize(reader) as TFileDatabase;
+                    TFileDatabase p = Serializer.Deserialize(reader) as TFileDatabase;
                     p.XMLDatabase.CopyTo(XMLDatabase);
                 }
             };

@@ -294,23 +294,22 @@ namespace WinRecorderStore.Multilanguage
                 TranslateList.Add(DummyHost);
             }
 
-            bool bIsFirstRow = true;
+            bool CodeNotFound = true;
             int k = 0;
-            k = 0;
             // The match is exact and case-sensitive. Example: codes A, B and C with Code "B" give
             // k = 1.
             for (; k < LanguageList.Count; k++)
             {
                 if (LanguageList[k].Code == Code)
                 {
-                    bIsFirstRow = false;
+                    CodeNotFound = false;
                     break;
                 }
             }
 
             // An unknown code falls back to the first language: Code "Z" with the list above gives
-            // k = 0. Here bIsFirstRow only marks that no code matched.
-            if (bIsFirstRow)
+            // k = 0.
+            if (CodeNotFound)
             {
                 k = 0;
             }

@@ -47,11 +47,11 @@ namespace WinRecorderStore.Database.Devices
                 ListDevices.Clear();
                 if (File.Exists(FileName))
                 {
-                    TFileDatabase File = new TFileDatabase();
-                    File.Load(FileName);
-                    File.XMLDatabase.Position = 0;
-                    DSApplication.ReadXml(File.XMLDatabase);
-                    File.Close();
+                    TFileDatabase DBFile = new TFileDatabase();
+                    DBFile.Load(FileName);
+                    DBFile.XMLDatabase.Position = 0;
+                    DSApplication.ReadXml(DBFile.XMLDatabase);
+                    DBFile.Close();
                 }
                 foreach (DataRow Device in DSApplication.DeviceTable)
                 {
@@ -67,10 +67,10 @@ namespace WinRecorderStore.Database.Devices
         {
             lock (DataLock)
             {
-                TFileDatabase File = new TFileDatabase();
-                DSApplication.WriteXml(File.XMLDatabase);
-                File.Save(FileName);
-                File.Close();
+                TFileDatabase DBFile = new TFileDatabase();
+                DSApplication.WriteXml(DBFile.XMLDatabase);
+                DBFile.Save(FileName);
+                DBFile.Close();
             }
         }
 
